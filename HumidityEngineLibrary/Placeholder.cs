@@ -1,0 +1,1 @@
+namespace HumidityEngineLibrary { public class Placeholder { public static int One() { return 1; } } }

@@ -1,0 +1,2 @@
+using Xunit;
+public class PlaceholderTests { [Fact] public void Works() { Assert.Equal(1, HumidityEngineLibrary.Placeholder.One()); } }
