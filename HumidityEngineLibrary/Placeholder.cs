@@ -1,1 +1,0 @@
-namespace HumidityEngineLibrary { public class Placeholder { public static int One() { return 1; } } }
