@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using System.Collections;
 
 using C1.C1Preview;
-using C1.C1Report;
 
 using C1.Win.C1FlexGrid;
-using C1.Win.C1FlexGrid.Util;
 
 using HumidityEngineLibrary;
 

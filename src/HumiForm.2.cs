@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SettingSerialization;
 using SplashScreenForm;
 using HumidityEngineLibrary;
 using C1.Win.C1FlexGrid;
@@ -59,16 +58,6 @@ namespace HumiCalc
         List<HumiFormItem> m_KnownFieldList;
         List<HumiFormItem> m_DataFieldList;
 
-        // Properties
-        bool Recording
-        {
-            get 
-            {
-                // Results are recorded after each successful calculation only in the trial
-                // version.
-                return m_license.IsTrialVersion();
-            }
-        }
 
 
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime;
 using System.Diagnostics;
 using C1.Win.C1FlexGrid;
-using C1.C1Report;
 using System.IO;
 using HumidityEngineLibrary;
 using HumiCalc.Properties;
@@ -988,6 +987,7 @@ namespace HumiCalc
         private void ConfigurationComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             m_Solution.SetConfiguration(ConfigurationComboBox.Text);
+            FillKnownComboBox();
 
             UpdateTitles();
 
@@ -1230,6 +1230,72 @@ namespace HumiCalc
             m_Solution.Configuration.ApplyEnhancementFactorUncertainty = applyEnhancementFactorUncertaintyToolStripMenuItem.Checked;
 
             ClearMarks();
+        }
+
+        /// <summary>
+        /// This function handles changes to the EquilibriumOverMenuComboBox control.
+        /// </summary>
+        private void EquilibriumOverMenuComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            m_Solution.Configuration.EquilibriumOver = EquilibriumOverMenuComboBox.Text;
+
+            ClearMarks();
+
+            OptionsMenuItem.HideDropDown();
+        }
+
+        /// <summary>
+        /// This function handles changes to the CarrierGasMenuComboBox control.
+        /// </summary>
+        private void CarrierGasMenuComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            switch (CarrierGasMenuComboBox.Text)
+            {
+                case "Other":
+
+                    // As for the psychrometer coefficient: before m_Loaded is set the stored Ma is
+                    // taken, afterwards the user is asked for it.
+                    if (m_Loaded)
+                    {
+                        RequestInputForm molecularWeightInput = new RequestInputForm(RequestInputForm.RequestType.MolecularWeight, m_Solution.Configuration.Ma);
+
+                        molecularWeightInput.ShowDialog();
+
+                        double ma = molecularWeightInput.GetUserEntry();
+
+                        if (!Double.IsNaN(ma))
+                        {
+                            m_Solution.SetCarrierGas(CarrierGasMenuComboBox.Text, ma);
+                        }
+                        else if (m_Solution.Configuration.CarrierGas != CarrierGasMenuComboBox.Text)
+                        {
+                            CarrierGasMenuComboBox.SelectedIndex = CarrierGasMenuComboBox.FindStringExact(m_Solution.Configuration.CarrierGas);
+                        }
+                    }
+                    else
+                    {
+                        m_Solution.SetCarrierGas(CarrierGasMenuComboBox.Text, m_Solution.Configuration.Ma);
+                    }
+                    break;
+
+                default:
+
+                    m_Solution.SetCarrierGas(CarrierGasMenuComboBox.Text, Double.NaN);
+                    break;
+            }
+
+            ClearMarks();
+
+            OptionsMenuItem.HideDropDown();
+        }
+
+        private void ApplyEnhancementFactors_CheckedChanged(object sender, EventArgs e)
+        {
+            m_Solution.Configuration.Enhanced = applyEnhancementFactorsToolStripMenuItem.Checked;
+
+            ClearMarks();
+
+            OptionsMenuItem.HideDropDown();
         }
 
         /// <summary>

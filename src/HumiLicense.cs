@@ -166,6 +166,7 @@ namespace HumiCalc
 
         public void Save()
         {
+            Directory.CreateDirectory(LicensePath);
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(HumiLicense));
             TextWriter textWriter = new StreamWriter(LicenseFile);
             xmlSerializer.Serialize(textWriter, this);

@@ -5,7 +5,6 @@ namespace HumiCalc
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using HumidityEngine;
 	using C1.Win.C1Input;
 
 	#endregion  // Using Directives

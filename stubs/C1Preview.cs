@@ -16,7 +16,15 @@ namespace C1.C1Preview
     /// <summary>Whether a row group repeats as a table header (stored, otherwise ignored).</summary>
     public enum TableHeaderEnum
     {
-        None
+        None,
+        All
+    }
+
+    /// <summary>How a table splits across pages (stored, otherwise ignored).</summary>
+    public enum SplitBehaviorEnum
+    {
+        Never,
+        SplitIfNeeded
     }
 
     /// <summary>Whether a row group repeats as a table footer (stored, otherwise ignored).</summary>
@@ -98,6 +106,9 @@ namespace C1.C1Preview
 
         /// <summary>Row groups by [first row, count].</summary>
         public TableVectorGroups RowGroups { get; private set; }
+
+        /// <summary>How the table splits vertically across pages (stored, otherwise ignored).</summary>
+        public SplitBehaviorEnum SplitVertBehavior { get; set; }
 
         /// <summary>Column groups by [first column, count].</summary>
         public TableVectorGroups ColGroups { get; private set; }
