@@ -443,7 +443,14 @@ namespace HumidityEngineLibrary
         {
             string owner = SharedOwner(name);
 
-            return new List<Uncertainty> { Item(name).Own, owner == null ? new Uncertainty() : Item(owner).Shared };
+            if (owner == null)
+            {
+                return new List<Uncertainty> { Item(name).Own, new Uncertainty() };
+            }
+            // A shared uncertainty carries its owner's name, so an empty one still tells the
+            // editor that this quantity shares components.
+            Item(owner).Shared.name = owner;
+            return new List<Uncertainty> { Item(name).Own, Item(owner).Shared };
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace SplashScreenForm
                 return;
             ms_frmSplash = new SplashScreen();
             ms_frmSplash.Show();
-            ms_frmSplash.Refresh();
+            Application.DoEvents();
         }
 
         /// <summary>

@@ -173,7 +173,7 @@ namespace HumiCalc
             this.ConfidenceNumericEdit.Increment = 0.0001;
             this.ConfidenceNumericEdit.Label = this.ConfidenceLabel;
             this.ConfidenceNumericEdit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ConfidenceNumericEdit.Location = new System.Drawing.Point(215, 22);
+            this.ConfidenceNumericEdit.Location = new System.Drawing.Point(225, 22);
             this.ConfidenceNumericEdit.Name = "ConfidenceNumericEdit";
             this.ConfidenceNumericEdit.Size = new System.Drawing.Size(110, 20);
             this.ConfidenceNumericEdit.TabIndex = 1;
@@ -185,7 +185,7 @@ namespace HumiCalc
             // 
             this.KLabel.AutoSize = true;
             this.KLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.KLabel.Location = new System.Drawing.Point(335, 25);
+            this.KLabel.Location = new System.Drawing.Point(345, 25);
             this.KLabel.Name = "KLabel";
             this.KLabel.Size = new System.Drawing.Size(125, 13);
             this.KLabel.TabIndex = 2;
@@ -195,10 +195,10 @@ namespace HumiCalc
             // 
             this.KTextBox.BackColor = System.Drawing.Color.White;
             this.KTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.KTextBox.Location = new System.Drawing.Point(520, 22);
+            this.KTextBox.Location = new System.Drawing.Point(542, 22);
             this.KTextBox.Name = "KTextBox";
             this.KTextBox.ReadOnly = true;
-            this.KTextBox.Size = new System.Drawing.Size(88, 20);
+            this.KTextBox.Size = new System.Drawing.Size(66, 20);
             this.KTextBox.TabIndex = 3;
             this.KTextBox.TabStop = false;
             // 
@@ -216,7 +216,7 @@ namespace HumiCalc
             // 
             this.CombinedTextBox.BackColor = System.Drawing.Color.White;
             this.CombinedTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.CombinedTextBox.Location = new System.Drawing.Point(215, 48);
+            this.CombinedTextBox.Location = new System.Drawing.Point(225, 48);
             this.CombinedTextBox.Name = "CombinedTextBox";
             this.CombinedTextBox.ReadOnly = true;
             this.CombinedTextBox.Size = new System.Drawing.Size(110, 20);
@@ -227,7 +227,7 @@ namespace HumiCalc
             // 
             this.DOFLabel.AutoSize = true;
             this.DOFLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.DOFLabel.Location = new System.Drawing.Point(335, 51);
+            this.DOFLabel.Location = new System.Drawing.Point(345, 51);
             this.DOFLabel.Name = "DOFLabel";
             this.DOFLabel.Size = new System.Drawing.Size(180, 13);
             this.DOFLabel.TabIndex = 6;
@@ -237,10 +237,10 @@ namespace HumiCalc
             // 
             this.DOFTextBox.BackColor = System.Drawing.Color.White;
             this.DOFTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.DOFTextBox.Location = new System.Drawing.Point(520, 48);
+            this.DOFTextBox.Location = new System.Drawing.Point(542, 48);
             this.DOFTextBox.Name = "DOFTextBox";
             this.DOFTextBox.ReadOnly = true;
-            this.DOFTextBox.Size = new System.Drawing.Size(88, 20);
+            this.DOFTextBox.Size = new System.Drawing.Size(66, 20);
             this.DOFTextBox.TabIndex = 7;
             this.DOFTextBox.TabStop = false;
             // 
@@ -258,7 +258,7 @@ namespace HumiCalc
             // 
             this.ExpandedTextBox.BackColor = System.Drawing.Color.White;
             this.ExpandedTextBox.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.ExpandedTextBox.Location = new System.Drawing.Point(215, 74);
+            this.ExpandedTextBox.Location = new System.Drawing.Point(225, 74);
             this.ExpandedTextBox.Name = "ExpandedTextBox";
             this.ExpandedTextBox.ReadOnly = true;
             this.ExpandedTextBox.Size = new System.Drawing.Size(110, 20);

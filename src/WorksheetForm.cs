@@ -123,7 +123,7 @@ namespace HumiCalc
             double k = StudentT_Table.GetCoverageFactor(m_worksheet.Confidence, dof);
 
             CombinedTextBox.Text = DisplayFormat.FormatUncertainty(combined, 12, 3);
-            DOFTextBox.Text = double.IsInfinity(dof) ? "Infinity" : DisplayFormat.FormatValue(dof, 10);
+            DOFTextBox.Text = double.IsInfinity(dof) ? "Infinity" : DisplayFormat.FormatValue(dof, 7);
             KTextBox.Text = k.ToString("0.00##");
             ExpandedTextBox.Text = DisplayFormat.FormatUncertainty(u.GetCombinedExpandedUncertainty(k, m_knowns), 12, 3);
         }
