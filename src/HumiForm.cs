@@ -883,56 +883,9 @@ namespace HumiCalc
 
                 if (saveFile.ShowDialog() == DialogResult.OK)
                 {
-                    // The provider stays null for EMF, whose exporter is constructed directly.
-                    C1.C1Preview.Export.ExportProvider provider = null;
-                    
-                    C1.C1Preview.Export.Exporter exporter = null;
-
                     m_ExportFilterIndex = saveFile.FilterIndex;
 
-                    switch (m_ExportFilterIndex)
-                    {
-                        case 1:
-
-                            provider = new C1.C1Preview.Export.PdfExportProvider();
-                            exporter = provider.NewExporter();
-
-                            break;
-
-                        case 2:
-
-                            exporter = new C1.C1Preview.Export.EmfExporter();
-
-                            break;
-
-                        case 3:
-
-                            provider = new C1.C1Preview.Export.XlsExportProvider();
-                            exporter = provider.NewExporter();
-
-                            break;
-
-                        case 4:
-
-                            provider = new C1.C1Preview.Export.XlsxExportProvider();
-                            exporter = provider.NewExporter();
-
-                            break;
-
-                        case 5:
-
-                            provider = new C1.C1Preview.Export.RtfExportProvider();
-                            exporter = provider.NewExporter();
-
-                            break;
-
-                        case 6:
-
-                            provider = new C1.C1Preview.Export.DocxExportProvider();
-                            exporter = provider.NewExporter();
-
-                            break;
-                    }
+                    C1.C1Preview.Export.Exporter exporter = CreateExporter(m_ExportFilterIndex);
 
                     bool heldEnable = timer1.Enabled;
 
@@ -957,6 +910,63 @@ namespace HumiCalc
             {
                     MessageBox.Show(E.Message, "Error Exporting Solution File", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Creates the exporter of the format at the given (1-based) index of the export filter.
+        /// </summary>
+        internal static C1.C1Preview.Export.Exporter CreateExporter(int filterIndex)
+        {
+            // The provider stays null for EMF, whose exporter is constructed directly.
+            C1.C1Preview.Export.ExportProvider provider = null;
+
+            C1.C1Preview.Export.Exporter exporter = null;
+
+            switch (filterIndex)
+            {
+                case 1:
+
+                    provider = new C1.C1Preview.Export.PdfExportProvider();
+                    exporter = provider.NewExporter();
+
+                    break;
+
+                case 2:
+
+                    exporter = new C1.C1Preview.Export.EmfExporter();
+
+                    break;
+
+                case 3:
+
+                    provider = new C1.C1Preview.Export.XlsExportProvider();
+                    exporter = provider.NewExporter();
+
+                    break;
+
+                case 4:
+
+                    provider = new C1.C1Preview.Export.XlsxExportProvider();
+                    exporter = provider.NewExporter();
+
+                    break;
+
+                case 5:
+
+                    provider = new C1.C1Preview.Export.RtfExportProvider();
+                    exporter = provider.NewExporter();
+
+                    break;
+
+                case 6:
+
+                    provider = new C1.C1Preview.Export.DocxExportProvider();
+                    exporter = provider.NewExporter();
+
+                    break;
+            }
+
+            return exporter;
         }
 
         #endregion
