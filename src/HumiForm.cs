@@ -131,8 +131,10 @@ namespace HumiCalc
 
                         m_Solution.SetValue(variable, knownValue);
                     }
-                    // Restore Default Uncertainty if Suppressed.
-                    if (double.IsNaN(m_Solution.GetUncertainty(variable).GetCombinedUncertainty(m_Solution.GetKnownTable())) || clearMessages)
+                    // Restore Default Uncertainty if Suppressed. The forced reset applies to the
+                    // known's own slot only; the other slots get a new uncertainty only when
+                    // theirs is NaN.
+                    if (double.IsNaN(m_Solution.GetUncertainty(variable).GetCombinedUncertainty(m_Solution.GetKnownTable())) || (clearMessages && variable == m_Solution.Configuration.Known))
                     {
                         Uncertainty knownUncertainty;
 
@@ -155,11 +157,6 @@ namespace HumiCalc
 
                         m_Solution.SetUncertainty(variable, knownUncertainty);
                     }
-
-                    // Reset after the first populated slot, so the forced uncertainty reset and
-                    // message clearing apply to that slot only. Later slots get a new uncertainty
-                    // only when theirs is NaN.
-                    clearMessages = false;
 
                     // Messages and warnings are cleared for every populated slot, whether or not a
                     // default was restored.

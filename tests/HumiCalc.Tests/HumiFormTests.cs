@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -121,6 +122,20 @@ public class HumiFormTests : IDisposable
         Assert.Equal(10.0, Field("Dew Point").GetValue(), 9);
         Assert.True(Field("Wet Bulb Temperature").GetValue() > 10.0 && Field("Wet Bulb Temperature").GetValue() < 20.0);
         Assert.False(Field("Saturation Pressure").IsValueValid());
+    }
+
+    [Fact]
+    public void ChangingDewPointToFrostPointKeepsItsUncertainty()
+    {
+        Choose("ConfigurationComboBox", "Normal with Uncertainty");
+        TypeUncertainty(1, 0.1);
+        Choose("comboBox5", "Frost Point");
+
+        Assert.Equal("Frost Point", Known(1).GetLabel());
+        // A frost point starts from minus the test temperature.
+        Assert.Equal(-20.0, Known(1).GetValue(), 9);
+        Assert.Equal(0.1, Known(1).GetUncertainty(), 9);
+        Assert.Equal(0.0, Known(0).GetUncertainty(), 9);
     }
 
     [Fact]
@@ -273,6 +288,8 @@ public class HumiFormTests : IDisposable
     public void RecordWritesEachCalculationToTheCaptureFile()
     {
         string file = Path.Combine(m_folder, "capture.txt");
+        Choose("ConfigurationComboBox", "Normal with Uncertainty");
+        TypeUncertainty(1, 0.1);
         Set("CaptureFile", file);
         Set("Record", true);
         Assert.Equal("Stop Recording", Get<ToolStripMenuItem>("recordToolStripMenuItem").Text);
@@ -284,8 +301,10 @@ public class HumiFormTests : IDisposable
 
         string[] lines = File.ReadAllLines(file);
         Assert.Equal(4, lines.Length);
-        Assert.StartsWith("Known and Calculated Values:", lines[0]);
-        Assert.Equal("%RH", lines[1].Split('\t')[4]);
-        Assert.Equal(DisplayFormat.FormatValue(Solution.GetValue("%RH"), 10), lines[3].Split('\t')[4]);
+        Assert.StartsWith("Known and Calculated Values (Expanded Uncertainty):", lines[0]);
+        // Each quantity takes a value and an expanded uncertainty column.
+        Assert.Equal(new[] { "%RH", "(%RH U)" }, lines[1].Split('\t').Skip(8).Take(2));
+        Assert.Equal(new[] { DisplayFormat.FormatValue(Solution.GetValue("%RH"), 10), DisplayFormat.FormatUncertainty(Field("%RH").GetUncertainty(), 10, 1) },
+            lines[3].Split('\t').Skip(8).Take(2));
     }
 }
