@@ -507,6 +507,10 @@ namespace HumiCalc
 
             if (fromUnit != toUnit)
             {
+                // Uncertainties and errors are differences: the reference shift between the
+                // units (the converted zero) is taken off them.
+                double referenceShift = new Enthalpy(0.0, fromUnit).Value(toUnit);
+
                 foreach (HumiFormItem item in m_DataFieldList)
                 {
                     string variable = item.GetLabel();
@@ -539,19 +543,19 @@ namespace HumiCalc
                                 {
                                     Enthalpy solutionUncertainty = new Enthalpy(dataItem.U, fromUnit);
 
-                                    dataItem.U = solutionUncertainty.Value(toUnit);
+                                    dataItem.U = solutionUncertainty.Value(toUnit) - referenceShift;
                                 }
                                 else
                                 {
                                     Enthalpy solutionFsr = new Enthalpy(dataItem.FullScale, fromUnit);
 
-                                    dataItem.FullScale = solutionFsr.Value(toUnit);
+                                    dataItem.FullScale = solutionFsr.Value(toUnit) - referenceShift;
                                 }
                             }
 
                             Enthalpy solutionStability = new Enthalpy(m_Solution.GetError(variable), fromUnit);
 
-                            m_Solution.SetError(variable, solutionStability.Value(toUnit));
+                            m_Solution.SetError(variable, solutionStability.Value(toUnit) - referenceShift);
                         }
                     }
                 }

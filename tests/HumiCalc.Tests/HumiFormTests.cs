@@ -182,18 +182,28 @@ public class HumiFormTests : IDisposable
     }
 
     [Fact]
-    public void UnitChangeConvertsTheShownValues()
+    public void UnitChangeConvertsTheShownValuesAndErrors()
     {
+        Choose("ConfigurationComboBox", "Normal with As Found Error");
+        TypeUncertainty(1, 0.5);
         Calculate();
         double wetBulb = Field("Wet Bulb Temperature").GetValue();
+        double enthalpy = Field("Enthalpy").GetValue();
+        double enthalpyError = Field("Enthalpy").GetUncertainty();
 
         Choose("comboBox6", "°F");
         Assert.Equal(68.0, Known(0).GetValue(), 9);
         Assert.Equal(50.0, Known(1).GetValue(), 9);
+        Assert.Equal(0.9, Known(1).GetUncertainty(), 9);
         Assert.Equal(wetBulb * 1.8 + 32.0, Field("Wet Bulb Temperature").GetValue(), 9);
 
         Choose("comboBox7", "psia");
         Assert.Equal(14.696, Known(2).GetValue(), 3);
+
+        // The value moves its dry-air reference from 0 °C to 0 °F; the error is only rescaled.
+        Choose("comboBox10", "BTU/lbm");
+        Assert.Equal((enthalpy + 1.006 * 160.0 / 9.0) / 2.326, Field("Enthalpy").GetValue(), 9);
+        Assert.Equal(enthalpyError / 2.326, Field("Enthalpy").GetUncertainty(), 9);
     }
 
     [Fact]
