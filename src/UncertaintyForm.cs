@@ -37,13 +37,8 @@ namespace HumiCalc
         /// <param name="knowns">Known name to value, for percent of reading components.</param>
         public void SetUncertainty(List<Uncertainty> u, string label, Hashtable knowns)
         {
-            m_uncertainties = u == null ? new List<Uncertainty>() : u;
-            m_knowns = knowns == null ? new Hashtable() : knowns;
-
-            while (m_uncertainties.Count < 2)
-            {
-                m_uncertainties.Add(new Uncertainty());
-            }
+            m_uncertainties = u;
+            m_knowns = knowns;
 
             TitleLabel.Text = label + " Components of Uncertainty";
 

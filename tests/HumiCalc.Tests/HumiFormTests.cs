@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using C1.C1Preview.Export;
+using C1.Win.C1Input;
 using HumiCalc;
 using HumidityEngineLibrary;
 using Xunit;
@@ -95,8 +96,12 @@ public class HumiFormTests : IDisposable
     /// <summary>Types into a known slot's uncertainty (or as-found error) field.</summary>
     private void TypeUncertainty(int slot, double value)
     {
-        C1.Win.C1Input.C1DropDownControl field = (C1.Win.C1Input.C1DropDownControl)Get<Control>("c1Sizer3").Controls[slot * 3 + 2];
-        field.Value = value;
+        UncertaintyField(slot).Value = value;
+    }
+
+    private C1DropDownControl UncertaintyField(int slot)
+    {
+        return (C1DropDownControl)Get<Control>("c1Sizer3").Controls[slot * 3 + 2];
     }
 
     private void Tick()
@@ -163,6 +168,33 @@ public class HumiFormTests : IDisposable
         // d%RH/dTd is about 3.5 %RH/°C at 10 °C dew point; k = 2 at 95.45 %.
         Assert.Equal(0.70, Field("%RH").GetUncertainty(), 2);
         Assert.Equal(0.2, Field("Dew Point").GetUncertainty(), 6);
+    }
+
+    [Fact]
+    public void SharedTransducerComponentIsPropagatedOnceThroughBothPressures()
+    {
+        Choose("ConfigurationComboBox", "Two Temperature with Uncertainty");
+        Choose("comboBox5", "Saturation Temperature");
+        Choose("PressureTransducerComboBox", "One Transducer");
+        // The Test Pressure's drop-down adds a shared component of 0.05 kPa.
+        C1DropDownControl field = UncertaintyField(3);
+        Call("c1DropDownControl_DropDownOpening", field, EventArgs.Empty);
+        UncertaintyDataItem item = new UncertaintyDataItem();
+        item.U = 0.05;
+        ((UncertaintyForm)field.DropDownForm).GetUncertainties()[1].Add(item);
+        Call("c1DropDownControl_DropDownClosed", field, new DropDownClosedEventArgs());
+        Calculate();
+        double shared = Field("%RH").GetUncertainty();
+        Assert.Equal(0.05, Known(1).GetUncertainty(), 9);
+
+        // The same 0.05 kPa on each transducer separately: %RH follows Pt / Ps, so a shared
+        // offset partly cancels (1/Pt - 1/Ps against the root sum of squares).
+        Choose("PressureTransducerComboBox", "Separate Transducers");
+        TypeUncertainty(1, 0.05);
+        TypeUncertainty(3, 0.05);
+        Calculate();
+        double separate = Field("%RH").GetUncertainty();
+        Assert.Equal((1.0 / 101.325 - 1.0 / 202.65) / Math.Sqrt(Math.Pow(1.0 / 101.325, 2) + Math.Pow(1.0 / 202.65, 2)), shared / separate, 2);
     }
 
     [Fact]
