@@ -33,17 +33,12 @@ namespace HumiCalc
             InitializeComponent();
 
             m_worksheet = worksheet;
-            m_filename = filename == null ? "" : filename;
+            m_filename = filename;
 
             // The budget is the worksheet's first Uncertainty, created for a new worksheet.
             if (m_worksheet.U.Count == 0)
             {
                 m_worksheet.U.Add(new Uncertainty());
-            }
-
-            if (m_worksheet.Notes == null)
-            {
-                m_worksheet.Notes = "";
             }
 
             Uncertainty u = m_worksheet.U[0];
