@@ -256,10 +256,12 @@ namespace HumidityEngineLibrary
 
         /// <summary>
         /// Temperature at which the gas at pressure p saturates over the type at vapor pressure e.
+        /// The bracket ends a little above the bound of p, so that e = p still has a root when the
+        /// enhancement factor is lowered by its uncertainty.
         /// </summary>
         private double DewPoint(SaturationVaporPressure.Type type, double e, double p)
         {
-            return Solve(t => Saturation(type, t, p), e, MinimumTemperature, Bound(type, p));
+            return Solve(t => Saturation(type, t, p), e, MinimumTemperature, Bound(type, 1.01 * p));
         }
 
         /// <summary>

@@ -178,6 +178,28 @@ public class EngineTests
     }
 
     [Fact]
+    public void DewAndFrostPointKnownsSolveWithTheEnhancementFactorLowered()
+    {
+        Solution dew = Make("Normal", "Dew Point", 20.0, 10.0, 101.325);
+        Solution frost = Make("Normal", "Frost Point", 20.0, -20.0, 101.325);
+        double dewNominal = Result(dew, "%RH");
+        double frostNominal = Result(frost, "%RH");
+
+        try
+        {
+            SaturationVaporPressure.ApplyUncertainty(Water, SaturationVaporPressure.UncertaintyToApply.NegativeEnhance);
+            Assert.Equal(1.0, Result(dew, "%RH") / dewNominal, 3);
+            SaturationVaporPressure.ApplyNoUncertainties();
+            SaturationVaporPressure.ApplyUncertainty(Ice, SaturationVaporPressure.UncertaintyToApply.NegativeEnhance);
+            Assert.Equal(1.0, Result(frost, "%RH") / frostNominal, 3);
+        }
+        finally
+        {
+            SaturationVaporPressure.ApplyNoUncertainties();
+        }
+    }
+
+    [Fact]
     public void UnitsConvertWithTheirOffsetsAndTheEnthalpyReference()
     {
         Assert.Equal(68.0, new Temperature(20.0, Temperature.Unit.C).Value(Temperature.Unit.F), 9);
