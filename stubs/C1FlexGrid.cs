@@ -140,11 +140,14 @@ namespace C1.Win.C1FlexGrid
                 }
             }
 
-            /// <summary>The default row height in pixels.</summary>
+            /// <summary>
+            /// The default row height in pixels; never less than a line of the grid's font and the
+            /// cell's borders, below which the view draws no cell text.
+            /// </summary>
             public int DefaultSize
             {
                 get => m_grid.RowTemplate.Height;
-                set => m_grid.RowTemplate.Height = value;
+                set => m_grid.RowTemplate.Height = Math.Max(value, m_grid.Font.Height + 5);
             }
 
             /// <summary>The row at a grid index (0 is the header row).</summary>

@@ -536,6 +536,12 @@ namespace C1.Win.C1Input
     /// <summary>The drop-down button: a painted combo-box arrow.</summary>
     internal class DropDownButton : Control
     {
+        /// <summary>The button never takes the focus: Tab leaves the field for the next one.</summary>
+        public DropDownButton()
+        {
+            SetStyle(ControlStyles.Selectable, false);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             ControlPaint.DrawComboButton(e.Graphics, ClientRectangle, Enabled ? ButtonState.Normal : ButtonState.Inactive);
