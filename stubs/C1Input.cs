@@ -484,8 +484,6 @@ namespace C1.Win.C1Input
             m_dropped = false;
             m_closedAt = Environment.TickCount;
             m_form.Hide();
-            // Owned only while dropped: Mono's finalizer would otherwise detach it from a disposed owner.
-            m_form.Owner = null;
             if (DropDownClosed != null)
             {
                 DropDownClosed(this, new DropDownClosedEventArgs());
