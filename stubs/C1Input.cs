@@ -570,10 +570,10 @@ namespace C1.Win.C1Input
             }
         }
 
-        /// <summary>Puts the current value into the numeric drop-down, then raises DropDownOpening.</summary>
+        /// <summary>Puts the current value into the numeric drop-down (made at the first opening), then raises DropDownOpening.</summary>
         protected override void OnDropDownOpening(EventArgs e)
         {
-            if (m_upDown != null)
+            if (DropDownForm.Controls.Contains(m_upDown))
             {
                 double d = Value == null ? 0.0 : Convert.ToDouble(Value);
                 m_syncing = true;
@@ -618,6 +618,9 @@ namespace C1.Win.C1Input
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
+            // Disposed by its control or by the code that replaces it, never by the finalizer:
+            // Mono's finalizer would detach it from an owner that may already be finalized.
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>Drop-down options (stored, otherwise ignored).</summary>
