@@ -1070,9 +1070,9 @@ namespace HumiCalc
                 renderTable.Cells[rows++, 1].Text = solution.Configuration.ApplyEnhancementFactorUncertainty.ToString();
 
 
-                // Enhancement Factor Equation
-                renderTable.Cells[rows, 0].Text = "Apply Enhancement Factor Equation Uncertainty";
-                renderTable.Cells[rows++, 1].Text = solution.Configuration.ApplyEnhancementFactorUncertainty.ToString();
+                // Confidence
+                renderTable.Cells[rows, 0].Text = "Confidence";
+                renderTable.Cells[rows++, 1].Text = solution.Configuration.Confidence.ToString("##0.00%");
 
                 // sat and pressure transducer configuration
                 if (solution.Configuration.Mode != "Normal")

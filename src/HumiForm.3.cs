@@ -302,9 +302,7 @@ namespace HumiCalc
 			line += "Apply Saturation Vapor Pressure Uncertainty\t";
 			line += "Apply Enhancement Factor Uncertainty\t";
 			line += "Saturator Efficiency\t";
-			if (m_Solution.WithUncertainty()) {
-				line += "Confidence\t";
-			}
+			line += "Confidence\t";
 			line += "\t";
 			line += "Temperatures\t";
 			line += "Pressures\t";

@@ -803,6 +803,9 @@ namespace HumiCalc
                 if (result == DialogResult.Yes)
                 {
                     SaveSolution();
+
+                    // A save that was cancelled or failed leaves the changes pending, and so cancels too.
+                    cancel = m_changesPending;
                 }
                 else if (result == DialogResult.Cancel)
                 {
@@ -846,11 +849,9 @@ namespace HumiCalc
             {
                 m_openedFile = saveFile.FileName;
 
-                WriteSolutionFile(m_openedFile);
-
                 // Pending changes are cleared only when the dialog is confirmed and the file has
                 // been written.
-                m_changesPending = false;
+                m_changesPending = !WriteSolutionFile(m_openedFile);
             }
         }
 

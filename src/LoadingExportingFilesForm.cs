@@ -147,16 +147,16 @@ namespace HumiCalc
                         case FileType.Solution:
                             error += " Exporting Solution File";
                             // Export builds the document from the current fields. ShowOptions lets
-                            // the exporter show its options while running on the worker thread.
+                            // the exporter show its options dialog, so Export runs on the UI thread.
                             m_exporter.Document = HumiExportDocument.CreateExportDocument(m_solution, m_fieldList);
                             m_exporter.ShowOptions = true;
-                            m_exporter.Export(m_filename);
+                            Invoke((MethodInvoker)delegate { m_exporter.Export(m_filename); });
                             break;
                         case FileType.Worksheet:
                             error += " Exporting Worksheet File";
                             m_exporter.Document = HumiExportDocument.CreateExportDocument(m_worksheet);
                             m_exporter.ShowOptions = true;
-                            m_exporter.Export(m_filename);
+                            Invoke((MethodInvoker)delegate { m_exporter.Export(m_filename); });
                             break;
                     }
                 }
@@ -215,7 +215,8 @@ namespace HumiCalc
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message, error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                // The base exception is what Export threw, where Invoke hands it on wrapped.
+                MessageBox.Show(ex.GetBaseException().Message, error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

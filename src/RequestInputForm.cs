@@ -56,7 +56,7 @@ namespace HumiCalc
 				case RequestType.SaturatorEfficiency:
 					this.Text = "Saturator Efficiency";
 					this.label1.Text = "Enter the Percent Efficiency for the Generator's Saturator.";
-					this.userInputNumericEdit.FormatType = C1.Win.C1Input.FormatTypeEnum.FormattedText;
+					this.userInputNumericEdit.FormatType = C1.Win.C1Input.FormatTypeEnum.UseEvent;
 					// The editor works in percent while callers pass and receive a fraction: 0.85
 					// shows as 85 and GetUserEntry divides it back to 0.85.
 					intialValue *= 100.0;

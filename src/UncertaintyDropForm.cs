@@ -349,7 +349,7 @@ namespace HumiCalc
             }
             catch (FormatException ex)
             {
-                e.ErrorInfo.ErrorAction = C1.Win.C1Input.ErrorActionEnum.None;
+                e.ErrorInfo.ErrorAction = C1.Win.C1Input.ErrorActionEnum.SetValueOnError;
                 e.ErrorInfo.CanLoseFocus = true;
                 e.ErrorInfo.ValueOnError = 0.0;
                 e.ErrorInfo.ErrorMessage = ex.Message;

@@ -8,15 +8,16 @@ using System.Windows.Forms;
 
 namespace C1.Win.C1Input
 {
-    /// <summary>What a failed parse does: None keeps the typed text; ResetValue and RetryOrDiscard show the previous value again.</summary>
+    /// <summary>What a failed parse does: None keeps the typed text; ResetValue and RetryOrDiscard show the previous value again; SetValueOnError sets ErrorInfo.ValueOnError.</summary>
     public enum ErrorActionEnum
     {
         None,
         ResetValue,
-        RetryOrDiscard
+        RetryOrDiscard,
+        SetValueOnError
     }
 
-    /// <summary>How a value becomes text: its ToString (DefaultFormat), the Formatting event (UseEvent, FormattedText), CustomFormat, or Percent ("P2"; parsing divides by 100).</summary>
+    /// <summary>How a value becomes text: its ToString (DefaultFormat, FormattedText), the Formatting and Parsing events (UseEvent), CustomFormat, or Percent ("P2"; parsing divides by 100).</summary>
     public enum FormatTypeEnum
     {
         DefaultFormat,
@@ -138,7 +139,7 @@ namespace C1.Win.C1Input
         /// <summary>Whether the message is shown.</summary>
         public bool ShowErrorMessage { get; set; }
 
-        /// <summary>A value for the error case (stored, otherwise ignored).</summary>
+        /// <summary>The value that ErrorAction SetValueOnError sets.</summary>
         public object ValueOnError { get; set; }
     }
 
@@ -191,13 +192,13 @@ namespace C1.Win.C1Input
         /// <summary>Fires when the value changes.</summary>
         public event EventHandler ValueChanged;
 
-        /// <summary>Fires to turn the value into text (FormatType UseEvent or FormattedText).</summary>
+        /// <summary>Fires to turn the value into text (FormatType UseEvent).</summary>
         public event FormatEventHandler Formatting;
 
-        /// <summary>Fires to turn typed text into the value.</summary>
+        /// <summary>Fires to turn typed text into the value (FormatType UseEvent).</summary>
         public event ParseEventHandler Parsing;
 
-        /// <summary>The value: a boxed DataType, or null when empty.</summary>
+        /// <summary>The value: a boxed DataType, or null (shown as empty text) when set so.</summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public object Value
         {
@@ -327,7 +328,7 @@ namespace C1.Win.C1Input
             FormatTypeEnum type = EffectiveType(edit);
             IFormattable f = m_value as IFormattable;
             string text = f != null ? f.ToString(null, CultureInfo.CurrentCulture) : m_value.ToString();
-            if ((type == FormatTypeEnum.UseEvent || type == FormatTypeEnum.FormattedText) && Formatting != null)
+            if (type == FormatTypeEnum.UseEvent && Formatting != null)
             {
                 FormatEventArgs e = new FormatEventArgs(m_value, text);
                 Formatting(this, e);
@@ -351,13 +352,8 @@ namespace C1.Win.C1Input
             {
                 return null;
             }
-            if (Text.Trim().Length == 0)
-            {
-                Value = null;
-                return null;
-            }
             ParseEventArgs e = new ParseEventArgs(Text);
-            if (Parsing != null)
+            if (Parsing != null && EffectiveType(true) == FormatTypeEnum.UseEvent)
             {
                 Parsing(this, e);
             }
@@ -374,7 +370,11 @@ namespace C1.Win.C1Input
             {
                 MessageBox.Show(e.ErrorInfo.ErrorMessage, e.ErrorInfo.ErrorMessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            if (e.ErrorInfo.ErrorAction != ErrorActionEnum.None)
+            if (e.ErrorInfo.ErrorAction == ErrorActionEnum.SetValueOnError)
+            {
+                Value = e.ErrorInfo.ValueOnError;
+            }
+            else if (e.ErrorInfo.ErrorAction != ErrorActionEnum.None)
             {
                 UpdateText();
             }

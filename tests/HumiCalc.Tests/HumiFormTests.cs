@@ -116,6 +116,35 @@ public class HumiFormTests : IDisposable
         Assert.True(Get<PictureBox>("CheckMark").Visible, "the calculation has a green check mark");
     }
 
+    /// <summary>Clicks, in order, a button of each modal dialog that the next step opens, as the user does.</summary>
+    private static void Answer(params string[] buttons)
+    {
+        Queue<string> answers = new Queue<string>(buttons);
+        Timer timer = new Timer();
+        timer.Interval = 200;
+        timer.Tick += delegate
+        {
+            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                Button button = All(dialog).OfType<Button>().FirstOrDefault(b => b.Visible && b.Text == answers.Peek());
+                if (button != null)
+                {
+                    answers.Dequeue();
+                    button.PerformClick();
+                    break;
+                }
+            }
+            if (answers.Count == 0)
+                timer.Dispose();
+        };
+        timer.Start();
+    }
+
+    private static IEnumerable<Control> All(Control parent)
+    {
+        return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+    }
+
     [Fact]
     public void NormalCalculationFillsTheCalculatedFields()
     {
@@ -163,6 +192,10 @@ public class HumiFormTests : IDisposable
     {
         Choose("ConfigurationComboBox", "Normal with Uncertainty");
         TypeUncertainty(1, 0.1);
+        // An emptied field is text that does not parse: it shows its value again.
+        UncertaintyField(1).Text = "";
+        Assert.False(UncertaintyField(1).ValidateText());
+        Assert.Equal(0.1, Known(1).GetUncertainty(), 9);
         Calculate();
 
         // d%RH/dTd is about 3.5 %RH/°C at 10 °C dew point; k = 2 at 95.45 %.
@@ -273,6 +306,20 @@ public class HumiFormTests : IDisposable
     }
 
     [Fact]
+    public void CancellingTheSaveKeepsTheCurrentSolution()
+    {
+        Type(1, 5.0);
+        Calculate();
+
+        // Yes to "save your current data?", then Cancel in the save dialog: New Solution stops.
+        Answer("Yes", "Cancel");
+        Call("solutionToolStripMenuItem_Click", m_form, EventArgs.Empty);
+
+        Assert.Equal(5.0, Solution.GetValue("Dew Point"), 9);
+        Assert.Equal(5.0, Known(1).GetValue(), 9);
+    }
+
+    [Fact]
     public void ExportWritesEachFormatWithTheComputedValues()
     {
         Calculate();
@@ -348,5 +395,49 @@ public class HumiFormTests : IDisposable
         Assert.Equal(new[] { "%RH", "(%RH U)" }, lines[1].Split('\t').Skip(8).Take(2));
         Assert.Equal(new[] { DisplayFormat.FormatValue(Solution.GetValue("%RH"), 10), DisplayFormat.FormatUncertainty(Field("%RH").GetUncertainty(), 10, 1) },
             lines[3].Split('\t').Skip(8).Take(2));
+    }
+
+    [Fact]
+    public void RecordWithoutUncertaintyKeepsEachColumnUnderItsTitle()
+    {
+        string file = Path.Combine(m_folder, "capture.txt");
+        Set("CaptureFile", file);
+        Set("Record", true);
+        Calculate();
+        Get<StreamWriter>("m_captureDoc").Close();
+        Set("m_captureDoc", null);
+
+        string[][] rows = File.ReadAllLines(file).Select(line => line.Split('\t')).ToArray();
+        Assert.Equal(rows[1].Length, rows[2].Length);
+        int confidence = Array.IndexOf(rows[1], "Confidence");
+        Assert.Equal("95.45%", rows[2][confidence]);
+        Assert.Equal("Units:", rows[0][confidence + 2]);
+        Assert.Equal(new[] { "Temperatures", "°C" }, new[] { rows[1][confidence + 2], rows[2][confidence + 2] });
+    }
+
+    [Fact]
+    public void RequestedValueIsFormattedAndCheckedForItsRequest()
+    {
+        // Saturator efficiency is shown and typed in percent, within 0 to 100 %.
+        RequestInputForm efficiency = new RequestInputForm(RequestInputForm.RequestType.SaturatorEfficiency, 0.85);
+        C1NumericEdit field = (C1NumericEdit)efficiency.Controls.Find("userInputNumericEdit", true)[0];
+        efficiency.Show();
+        Assert.Equal("85.0%", field.Text);
+        field.Text = "150";
+        Assert.False(field.ValidateText());
+        field.Text = "90%";
+        Assert.True(field.ValidateText());
+        Assert.Equal(90.0, (double)field.Value, 9);
+        efficiency.Dispose();
+
+        // A molecular weight is a plain number, above 100 too.
+        RequestInputForm weight = new RequestInputForm(RequestInputForm.RequestType.MolecularWeight, 28.9645);
+        field = (C1NumericEdit)weight.Controls.Find("userInputNumericEdit", true)[0];
+        weight.Show();
+        Assert.Equal("28.9645", field.Text);
+        field.Text = "146.06";
+        Assert.True(field.ValidateText());
+        Assert.Equal(146.06, (double)field.Value, 9);
+        weight.Dispose();
     }
 }
