@@ -11,12 +11,12 @@ namespace HumiCalc
         /// <summary>
         /// Returns a string in a format for displaying uncertainty.
         /// </summary>
-        public static string FormatUncertainty(object entry, int numberOfDigits, int numberOfTrialingZeros)
+        public static string FormatUncertainty(object entry, int numberOfDigits, int numberOfTrailingZeros)
         {
             // Uncertainty is shown as a magnitude, so the sign is dropped before formatting and
             // replaced by "±".
             double number = Math.Abs((double)entry);
-            string format = Format(number, numberOfDigits, numberOfTrialingZeros);
+            string format = Format(number, numberOfDigits, numberOfTrailingZeros);
             // Infinity and NaN keep their plain text with no "±" prefix.
             if (!double.IsInfinity(number) && !double.IsNaN(number))
             {
@@ -28,12 +28,12 @@ namespace HumiCalc
         /// <summary>
         /// Returns a string in a format for displaying error.
         /// </summary>
-        public static string FormatError(object entry, int numberOfDigits, int numberOfTrialingZeros)
+        public static string FormatError(object entry, int numberOfDigits, int numberOfTrailingZeros)
         {
             // Throws InvalidCastException unless entry is a boxed double.
             double value = (double)entry;
             double number = Math.Abs(value);
-            string format = Format(number, numberOfDigits, numberOfTrialingZeros);
+            string format = Format(number, numberOfDigits, numberOfTrailingZeros);
 
             // The sign is written explicitly: positive errors and zero get "+", negative get "-".
             // Infinity and NaN get no prefix.
@@ -101,7 +101,7 @@ namespace HumiCalc
         /// <summary>
         /// Returns a formatted string version of a given value.
         /// </summary>
-        private static string Format(double value, int numberOfDigits, int numberOfTrialingZeros)
+        private static string Format(double value, int numberOfDigits, int numberOfTrailingZeros)
         {
             string format;
 
@@ -164,7 +164,7 @@ namespace HumiCalc
             formatNumber = formatNumber + "0";
             numberOfDigitsLeft--;
 
-            // The remaining digits become decimals: the first numberOfTrialingZeros are forced
+            // The remaining digits become decimals: the first numberOfTrailingZeros are forced
             // "0", the rest optional "#". Example: 12.5 with 5 digits and 1 zero gives "00.0##"
             // and prints "12.5".
             for (int i = 0; i < numberOfDigitsLeft; i++)
@@ -173,7 +173,7 @@ namespace HumiCalc
                 {
                     formatDecimal = formatDecimal + ".";
                 }
-                if (i < numberOfTrialingZeros)
+                if (i < numberOfTrailingZeros)
                 {
                     formatDecimal = formatDecimal + "0";
                 }

@@ -24,7 +24,7 @@ namespace HumiCalc
         /// <summary>
         /// Request flags are set by handlers and consumed by timer1_Tick.
         /// </summary>
-        private bool m_CalcuationRequested;
+        private bool m_CalculationRequested;
         private bool m_DataFieldsUpdateRequested;
         private bool m_KnownFieldsUpdateRequested;
 
@@ -448,11 +448,11 @@ namespace HumiCalc
                 SendKeys.Send("+{TAB}");
                 SendKeys.Send("{TAB}");
 
-                m_CalcuationRequested = true;
+                m_CalculationRequested = true;
             }
             catch (System.Data.ConstraintException ex)
             {
-                m_CalcuationRequested = false;
+                m_CalculationRequested = false;
                 string message = ex.Message;
             }
         }
@@ -494,7 +494,7 @@ namespace HumiCalc
                     m_license.IncrementTrialCount();
             }
 
-            else if (m_CalcuationRequested)
+            else if (m_CalculationRequested)
             {
                 Cursor = Cursors.WaitCursor;
                 // m_Updating stays true throughout, so field events raised by programmatic writes
@@ -506,7 +506,7 @@ namespace HumiCalc
                 // The flag is cleared first, and the button and timer are disabled, because
                 // dialogs shown during the calculation pump messages. A tick or a click could
                 // otherwise start a second calculation inside this one.
-                m_CalcuationRequested = false;
+                m_CalculationRequested = false;
                 button1.Enabled = false;
                 timer1.Enabled = false;
                 ClearMarks();

@@ -33,7 +33,7 @@ namespace HumiCalc
 		/// </summary>
 		/// <param name="request">One of the predefined RequestInputForm.RequestType.</param>
 		/// <returns>None</returns>
-		public RequestInputForm( RequestType request, double intialValue )
+		public RequestInputForm( RequestType request, double initialValue )
 		{
 			//
 			// Required for Windows Form Designer support
@@ -59,14 +59,14 @@ namespace HumiCalc
 					this.userInputNumericEdit.FormatType = C1.Win.C1Input.FormatTypeEnum.UseEvent;
 					// The editor works in percent while callers pass and receive a fraction: 0.85
 					// shows as 85 and GetUserEntry divides it back to 0.85.
-					intialValue *= 100.0;
+					initialValue *= 100.0;
 					break;
 
 				default:
 					throw new ArgumentException( "Invalid User Request Type." );
 			}
 
-			m_value = intialValue;
+			m_value = initialValue;
 			// NaN means no starting value, so the editor is left at its default.
 			if ( !Double.IsNaN( m_value ) )
 			{

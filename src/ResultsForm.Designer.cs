@@ -38,7 +38,7 @@ namespace HumiCalc
 			this.OkButton = new System.Windows.Forms.Button();
 			this.EffectiveDOFNumericEdit = new C1.Win.C1Input.C1NumericEdit();
 			this.EffectiveDOFLabel = new System.Windows.Forms.Label();
-			this.CombinedStandardLbel = new System.Windows.Forms.Label();
+			this.CombinedExpandedLabel = new System.Windows.Forms.Label();
 			this.CombinedNumericEdit = new C1.Win.C1Input.C1NumericEdit();
 			this.c1FlexGrid1 = new C1.Win.C1FlexGrid.C1FlexGrid();
 			((System.ComponentModel.ISupportInitialize)(this.kvalue)).BeginInit();
@@ -131,7 +131,7 @@ namespace HumiCalc
 			this.groupBox3.Controls.Add(this.worksheetButton);
 			this.groupBox3.Controls.Add(this.OkButton);
 			this.groupBox3.Controls.Add(this.EffectiveDOFNumericEdit);
-			this.groupBox3.Controls.Add(this.CombinedStandardLbel);
+			this.groupBox3.Controls.Add(this.CombinedExpandedLabel);
 			this.groupBox3.Controls.Add(this.EffectiveDOFLabel);
 			this.groupBox3.Controls.Add(this.Confidencelabel);
 			this.groupBox3.Controls.Add(this.CombinedNumericEdit);
@@ -195,15 +195,15 @@ namespace HumiCalc
 			this.EffectiveDOFLabel.TabIndex = 58;
 			this.EffectiveDOFLabel.Text = "Effective Degrees of Freedom:";
 			// 
-			// CombinedStandardLbel
+			// CombinedExpandedLabel
 			// 
-			this.CombinedStandardLbel.AutoSize = true;
-			this.CombinedStandardLbel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.CombinedStandardLbel.Location = new System.Drawing.Point(15, 155);
-			this.CombinedStandardLbel.Name = "CombinedStandardLbel";
-			this.CombinedStandardLbel.Size = new System.Drawing.Size(195, 13);
-			this.CombinedStandardLbel.TabIndex = 57;
-			this.CombinedStandardLbel.Text = "Expanded Combined Uncertainty:";
+			this.CombinedExpandedLabel.AutoSize = true;
+			this.CombinedExpandedLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.CombinedExpandedLabel.Location = new System.Drawing.Point(15, 155);
+			this.CombinedExpandedLabel.Name = "CombinedExpandedLabel";
+			this.CombinedExpandedLabel.Size = new System.Drawing.Size(195, 13);
+			this.CombinedExpandedLabel.TabIndex = 57;
+			this.CombinedExpandedLabel.Text = "Expanded Combined Uncertainty:";
 			// 
 			// CombinedNumericEdit
 			// 
@@ -211,7 +211,7 @@ namespace HumiCalc
 			this.CombinedNumericEdit.DataType = typeof(double);
 			this.CombinedNumericEdit.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.CombinedNumericEdit.FormatType = C1.Win.C1Input.FormatTypeEnum.UseEvent;
-			this.CombinedNumericEdit.Label = this.CombinedStandardLbel;
+			this.CombinedNumericEdit.Label = this.CombinedExpandedLabel;
 			this.CombinedNumericEdit.Location = new System.Drawing.Point(216, 152);
 			this.CombinedNumericEdit.Name = "CombinedNumericEdit";
 			this.CombinedNumericEdit.ReadOnly = true;
@@ -275,7 +275,7 @@ namespace HumiCalc
 		private System.Windows.Forms.Button OkButton;
 		private C1.Win.C1Input.C1NumericEdit EffectiveDOFNumericEdit;
 		private System.Windows.Forms.Label EffectiveDOFLabel;
-		private System.Windows.Forms.Label CombinedStandardLbel;
+		private System.Windows.Forms.Label CombinedExpandedLabel;
 		private C1.Win.C1Input.C1NumericEdit CombinedNumericEdit;
 		private C1.Win.C1FlexGrid.C1FlexGrid c1FlexGrid1;
 		private System.Windows.Forms.Button worksheetButton;

@@ -111,7 +111,7 @@ public class HumiFormTests : IDisposable
 
     private void Calculate()
     {
-        Set("m_CalcuationRequested", true);
+        Set("m_CalculationRequested", true);
         Tick();
         Assert.True(Get<PictureBox>("CheckMark").Visible, "the calculation has a green check mark");
     }
