@@ -203,7 +203,7 @@ namespace HumidityEngineLibrary
         private double Quantity(string name, double e)
         {
             double x = e / m_pt;
-            double t = m_tt - 273.15;
+            double celsius = m_tt - 273.15;
 
             switch (name)
             {
@@ -217,7 +217,7 @@ namespace HumidityEngineLibrary
                 case "PPMv": return 1.0e6 * Quantity("Mixing Ratio by Volume", e);
                 case "PPMw": return 1.0e6 * Quantity("Mixing Ratio by Weight", e);
                 case "Grains/lb": return 7000.0 * Quantity("Mixing Ratio by Weight", e);
-                case "Enthalpy": return 1.006 * t + Quantity("Mixing Ratio by Weight", e) * (2501.0 + 1.86 * t);
+                case "Enthalpy": return 1.006 * celsius + Quantity("Mixing Ratio by Weight", e) * (2501.0 + 1.86 * celsius);
                 case "SVP@Tt": return VaporPressure(SaturationVaporPressure.Type.Water, m_tt);
                 case "SVP@Td": return VaporPressure(SaturationVaporPressure.Type.Water, Quantity("Dew Point", e));
                 case "SVP@Ts": return VaporPressure(m_over, m_ts);

@@ -42,7 +42,7 @@ namespace HumidityEngineLibrary
         }
 
         // Sonntag's equations give hPa: ln 100 added to their constant gives Pa.
-        private static readonly double HectopascalToPascal = Math.Log(100.0);
+        private static readonly double LnHectopascalToPascal = Math.Log(100.0);
 
         // [equation: Wexler (ITS-90), Sonntag (1990)][type: Water, Ice]
         private static readonly Formula[,] Formulas =
@@ -52,8 +52,8 @@ namespace HumidityEngineLibrary
                 new Formula { C = new[] { -5.8666426e3, 2.232870244e1, 1.39387003e-2, -3.4262402e-5, 2.7040955e-8 }, FirstPower = -1, Log = 6.7063522e-1, Low = 123.15, High = 273.16 }
             },
             {
-                new Formula { C = new[] { -6096.9385, 16.635794 + HectopascalToPascal, -2.711193e-2, 1.673952e-5 }, FirstPower = -1, Log = 2.433502, Low = 173.15, High = 373.15 },
-                new Formula { C = new[] { -6024.5282, 24.7219 + HectopascalToPascal, 1.0613868e-2, -1.3198825e-5 }, FirstPower = -1, Log = -0.49382577, Low = 173.15, High = 273.16 }
+                new Formula { C = new[] { -6096.9385, 16.635794 + LnHectopascalToPascal, -2.711193e-2, 1.673952e-5 }, FirstPower = -1, Log = 2.433502, Low = 173.15, High = 373.15 },
+                new Formula { C = new[] { -6024.5282, 24.7219 + LnHectopascalToPascal, 1.0613868e-2, -1.3198825e-5 }, FirstPower = -1, Log = -0.49382577, Low = 173.15, High = 273.16 }
             }
         };
 

@@ -634,10 +634,10 @@ namespace HumidityEngineLibrary
         private string SharedOwner(string name)
         {
             string kind = name.Replace("Saturation ", "").Replace("Test ", "");
-            bool one = (kind == "Pressure" && Configuration.PressureTransducerConfiguration == "One Transducer") || (kind == "Temperature" && Configuration.TemperatureProbeConfiguration == "One Probe");
+            bool oneInstrument = (kind == "Pressure" && Configuration.PressureTransducerConfiguration == "One Transducer") || (kind == "Temperature" && Configuration.TemperatureProbeConfiguration == "One Probe");
             bool paired = Configuration.m_KnownName.Contains("Saturation " + kind) && Configuration.m_KnownName.Contains("Test " + kind);
 
-            return one && paired ? "Test " + kind : null;
+            return oneInstrument && paired ? "Test " + kind : null;
         }
 
         /// <summary>

@@ -118,13 +118,13 @@ namespace HumiCalc
                 {
                     // The exponent format gets numberOfDigits - 6 decimals, and none at 6 digits
                     // or fewer; 8 digits gives "E2".
-                    int numberOfExponents = numberOfDigits - 6;
+                    int numberOfExponentDecimals = numberOfDigits - 6;
 
                     if (numberOfDigits <= 6)
-                        numberOfExponents = 0;
+                        numberOfExponentDecimals = 0;
 
                     format = "E"
-                             + numberOfExponents;
+                             + numberOfExponentDecimals;
                     return value.ToString(format);
                 }
             }
@@ -138,15 +138,15 @@ namespace HumiCalc
 
             bool conditionMet = false;
 
-            long setValue = (long)val;
+            long integerPart = (long)val;
 
             // Counts integer digits of val; values below 1 count 0 digits, yet one "0" is still
             // written below.
             do
             {
-                if (setValue > 0)
+                if (integerPart > 0)
                 {
-                    setValue = (long)(setValue / 10.0);
+                    integerPart = (long)(integerPart / 10.0);
                     numberOfDigitsUsed++;
                 }
                 else

@@ -89,13 +89,13 @@ namespace HumiCalc
                    
                     
                     // Generate list of multi-uncertainties
-                    Uncertainty U2 = new Uncertainty();
+                    Uncertainty allUncertainties = new Uncertainty();
                     // All uncertainties in the worksheet are summed into one, so the worksheet
-                    // prints a single combined budget. With no uncertainties, U2 stays a fresh
+                    // prints a single combined budget. With no uncertainties, allUncertainties stays a fresh
                     // Uncertainty and the table gets only the placeholder row.
                     foreach (Uncertainty U in worksheet.U)
                     {
-                        U2 += U;
+                        allUncertainties += U;
                     }
 
 
@@ -103,7 +103,7 @@ namespace HumiCalc
                     // above them afterwards, which shifts the data down.
                     int rows = 0;
                     {
-                        List<UncertaintyDataItem> list = U2.GetList();
+                        List<UncertaintyDataItem> list = allUncertainties.GetList();
                         foreach (UncertaintyDataItem dataItem in list)
                         {
                             renderTable.Cells[rows, 0].Text = dataItem.Description;
@@ -168,7 +168,7 @@ namespace HumiCalc
                         // Label the headers
                         renderTable.Cells[0, 0].SpanCols = renderTable.Cols.Count;
                         // Spans every column, so it relies on Cols.Count already being six.
-                        renderTable.Cells[0, 0].Text = U2.name + " Components of Uncertainty";
+                        renderTable.Cells[0, 0].Text = allUncertainties.name + " Components of Uncertainty";
                         renderTable.Cells[0, 0].Style.TextAlignHorz = AlignHorzEnum.Right;
                         renderTable.Cells[0, 0].Style.Font = new Font("Courier New", 8, FontStyle.Bold);
                         renderTable.Cells[1, 0].Text = "Description";
@@ -190,7 +190,7 @@ namespace HumiCalc
                         renderTable.Cells[cumRows + 1, 0].Style.TextAlignHorz = AlignHorzEnum.Center;
                         renderTable.Cells[cumRows + 1, 0].Style.Font = new Font("Courier New", 8, FontStyle.Bold);
 
-                        double cumU = U2.GetCombinedUncertainty(table);
+                        double cumU = allUncertainties.GetCombinedUncertainty(table);
 
                         renderTable.Cells[cumRows + 1, 5].Text = DisplayFormat.FormatValue(cumU,10);
                         renderTable.Cells[cumRows + 1, 5].Style.TextAlignHorz = AlignHorzEnum.Left;  // Align Left                        
@@ -201,7 +201,7 @@ namespace HumiCalc
                         renderTable.Cells[cumRows + 2, 0].Style.TextAlignHorz = AlignHorzEnum.Center;
                         renderTable.Cells[cumRows + 2, 0].Style.Font = new Font("Courier New", 8, FontStyle.Bold);
 
-                        double effdof = U2.GetEffectiveDegreesOfFreedom(table);
+                        double effdof = allUncertainties.GetEffectiveDegreesOfFreedom(table);
                         // The coverage factor comes from the Student t table, using the worksheet
                         // confidence and the effective degrees of freedom. It is computed before
                         // the infinity check, so it is also used when effdof is infinite.
@@ -247,7 +247,7 @@ namespace HumiCalc
 
                         // The expanded value uses the same factor that is printed in the k row
                         // above.
-                        double cumExpU = U2.GetCombinedExpandedUncertainty(factor, table);
+                        double cumExpU = allUncertainties.GetCombinedExpandedUncertainty(factor, table);
 
                         renderTable.Cells[cumRows + 5, 5].Text = DisplayFormat.FormatValue(cumExpU,10);
                         renderTable.Cells[cumRows + 5, 5].Style.TextAlignHorz = AlignHorzEnum.Left;  // Align Left                        

@@ -336,29 +336,29 @@ namespace HumiCalc
                 {
                     if (m_Solution.WithUncertainty())
                     {
-                        ResultsForm createInlineTU;
+                        ResultsForm resultsForm;
                         // Popups are matched by Name, so a replacement form must keep these names.
                         if (dd.DropDownForm.Name == "ResultsForm" )
-                            createInlineTU = dd.DropDownForm as ResultsForm;
+                            resultsForm = dd.DropDownForm as ResultsForm;
                         else
-                            createInlineTU = new ResultsForm();
+                            resultsForm = new ResultsForm();
 
                         Uncertainty u = m_Solution.GetUncertainty(label);
-                        createInlineTU.SetUncertainty(u, m_Solution.Configuration.Confidence, label, m_Solution.GetKnownTable());
+                        resultsForm.SetUncertainty(u, m_Solution.Configuration.Confidence, label, m_Solution.GetKnownTable());
 
-                        dd.DropDownForm = createInlineTU;
+                        dd.DropDownForm = resultsForm;
                     }
                     else if (m_Solution.WithAsFoundError())
                     {
-                        AsFoundForm createInlineError;
+                        AsFoundForm asFoundForm;
                         if (dd.DropDownForm.Name == "AsFoundForm")
-                            createInlineError = dd.DropDownForm as AsFoundForm;
+                            asFoundForm = dd.DropDownForm as AsFoundForm;
                         else
-                            createInlineError = new AsFoundForm();
+                            asFoundForm = new AsFoundForm();
 
-                        createInlineError.SetError(m_Solution.GetValue(label), m_Solution.GetError(label), false, label);
+                        asFoundForm.SetError(m_Solution.GetValue(label), m_Solution.GetError(label), false, label);
 
-                        dd.DropDownForm = createInlineError;
+                        dd.DropDownForm = asFoundForm;
                     }
                 }
                 else
@@ -639,33 +639,33 @@ namespace HumiCalc
                         // Items from index 13 onward use sizer columns 4 and 5 instead of 1 and 2.
                         // For example, item 13 without uncertainty gets a width of col4 + col5 +
                         // 4.
-                        int multiplier = 1;
+                        int valueColumn = 1;
 
                         // kind of a hack to allow for differences in Sat pressure area
 
                         if (index > 12)
-                            multiplier = 4;
+                            valueColumn = 4;
 
                         // It does not really matter which control on the Calculated Humidity table is wider as long as it reasonably accommodates both the "Measurement Parameter" and the bigger number in the column  on the left
                         if (m_Solution.WithUncertainty())
                         {
                             double v = m_Solution.GetValue(label);
-                            double e1 = u.GetEffectiveDegreesOfFreedom(m_Solution.GetKnownTable());
-                            double k = StudentT_Table.GetCoverageFactor(m_Solution.Configuration.Confidence, e1);
+                            double df = u.GetEffectiveDegreesOfFreedom(m_Solution.GetKnownTable());
+                            double k = StudentT_Table.GetCoverageFactor(m_Solution.Configuration.Confidence, df);
                             item.SetUncertainty(u.GetCombinedExpandedUncertainty(k, m_Solution.GetKnownTable()));
-                            int colWidth = c1Sizer5.Grid.Columns[multiplier].Size;
+                            int colWidth = c1Sizer5.Grid.Columns[valueColumn].Size;
                             item.ShowWithUncertainty(colWidth);
                         }
                         else if (m_Solution.WithAsFoundError())
                         {
                             item.SetUncertainty(e);
-                            int colWidth = c1Sizer5.Grid.Columns[multiplier].Size;
+                            int colWidth = c1Sizer5.Grid.Columns[valueColumn].Size;
                             item.ShowWithUncertainty(colWidth);
                         }
                         else
                         {
                             item.SetUncertainty(double.NaN);
-                            int colWidth = c1Sizer5.Grid.Columns[multiplier].Size + c1Sizer5.Grid.Columns[multiplier + 1].Size + 4;
+                            int colWidth = c1Sizer5.Grid.Columns[valueColumn].Size + c1Sizer5.Grid.Columns[valueColumn + 1].Size + 4;
                             item.ShowWithoutUncertainty(colWidth);
                         }
                     }
@@ -691,11 +691,11 @@ namespace HumiCalc
 
             // Load the Known parameter values to pass in to the HumidityEngine
             List<double> knownValues = new List<double>();
-            List<string> userNames = new List<string>();
+            List<string> knownNames = new List<string>();
             for (int i = 0; i < 4; ++i)
             {
                 string name = m_Solution.GetKnownName(i);
-                userNames.Add(name);
+                knownNames.Add(name);
                 knownValues.Add(m_Solution.GetValue(name));
                 // Old warnings are removed before the new results set their own.
                 m_KnownFieldList[i].RemoveWarning();    //reset once calculated
@@ -723,8 +723,8 @@ namespace HumiCalc
                 string label = item.GetLabel();
 
                 bool isUserInput = false;
-                foreach (string userName in userNames)
-                    if (userName == label)
+                foreach (string knownName in knownNames)
+                    if (knownName == label)
                     {
                         isUserInput = true;
                         break;
@@ -787,13 +787,13 @@ namespace HumiCalc
         private void CalculateHumidityParametersUncertainty()
         {
             List<Uncertainty> knownUncertainties = new List<Uncertainty>();
-            Uncertainty[] pabsUncertainties = { new Uncertainty(), new Uncertainty() };
+            Uncertainty[] sharedUncertainties = { new Uncertainty(), new Uncertainty() };
             List<double> knownValues = new List<double>();
-            List<string> userNames = new List<string>();
+            List<string> knownNames = new List<string>();
             for (int i = 0; i < 4; ++i)    // for each of the 4 known values
             {
                 string name = m_Solution.GetKnownName(i);  // Get the name from the configuration
-                userNames.Add(name);
+                knownNames.Add(name);
                 knownValues.Add(m_Solution.GetValue(name));  // Get the known value
 
                 // Get and accumulate the components of uncertainties for the known values.  There may be multiple items (i.e. from a powerDown)
@@ -806,17 +806,17 @@ namespace HumiCalc
                     if (i < 2)  // the components are single -- no issue here. (DG and DGT and DFT and RHT)
                     {
                         // For knowns 0 and 1 the second component is kept apart in
-                        // pabsUncertainties, so it is propagated on its own through
+                        // sharedUncertainties, so it is propagated on its own through
                         // CalculateCombinedHumidityDerivative below.
                         knownUncertainties.Add(u[0]);
-                        pabsUncertainties[i] = u[1];
+                        sharedUncertainties[i] = u[1];
                     }
                     else
                     {
                         // This relies on knowns 0 and 1 having been processed first. Known i reads
                         // the slot that known i-2 filled, and it folds its own second component
                         // into the main one only when that slot is empty.
-                        if (pabsUncertainties[i - 2].Count() == 0)  // add the components together only if they are being enhanced over the same medium
+                        if (sharedUncertainties[i - 2].Count() == 0)  // add the components together only if they are being enhanced over the same medium
                             knownUncertainties.Add(u[0] + u[1]);
                         else
                             knownUncertainties.Add(u[0]);
@@ -863,8 +863,8 @@ namespace HumiCalc
 
                 // Determine if the user inputs this value - no need to calculate value for user inputs
                 bool isUserInput = false;
-                foreach (string userName in userNames)
-                    if (userName == label)
+                foreach (string knownName in knownNames)
+                    if (knownName == label)
                     {
                         isUserInput = true;
                         break;
@@ -929,11 +929,11 @@ namespace HumiCalc
                     // Intermediate Calculation - Add TypeA and TypeB components corresponding to the effect that each Known Value has on the subsequent forward pass temperature calculation
                     for (int j = 0; j < 2; ++j)
                     {
-                        List<UncertaintyDataItem> uList = pabsUncertainties[j].GetList();
-                        double combinedPabsUncertainty = pabsUncertainties[j].GetCombinedUncertainty(m_Solution.GetKnownTable());
-                        if (combinedPabsUncertainty != 0)
+                        List<UncertaintyDataItem> uList = sharedUncertainties[j].GetList();
+                        double combinedSharedUncertainty = sharedUncertainties[j].GetCombinedUncertainty(m_Solution.GetKnownTable());
+                        if (combinedSharedUncertainty != 0)
                         {
-                            double calculatedHumidityDerivative = m_Solution.CalculateCombinedHumidityDerivative(knownValues, combinedPabsUncertainty, j, label);
+                            double calculatedHumidityDerivative = m_Solution.CalculateCombinedHumidityDerivative(knownValues, combinedSharedUncertainty, j, label);
 
                             // Append as a typeB random component
                             foreach (UncertaintyDataItem datax in uList)
@@ -976,12 +976,12 @@ namespace HumiCalc
                         if (m_Solution.Configuration.ApplySaturationVaporPressureUncertainty)   // Sat Pressure may change as a function of specified instruments
                         {
                             SaturationVaporPressure.ApplyUncertainty(ty, SaturationVaporPressure.UncertaintyToApply.PositiveRef);
-                            HumidityEngine humidityEnginex = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
-                            double humidityValuex = m_Solution.CalculateHumidityValue(label, humidityEnginex, ref humidityObject);
+                            HumidityEngine positiveEngine = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
+                            double positiveValue = m_Solution.CalculateHumidityValue(label, positiveEngine, ref humidityObject);
 
                             SaturationVaporPressure.ApplyUncertainty(ty, SaturationVaporPressure.UncertaintyToApply.NegativeRef);
-                            HumidityEngine humidityEngine2 = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
-                            double humidityValue2 = m_Solution.CalculateHumidityValue(label, humidityEngine2, ref humidityObject);
+                            HumidityEngine negativeEngine = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
+                            double negativeValue = m_Solution.CalculateHumidityValue(label, negativeEngine, ref humidityObject);
 
                             // Get the difference, add it on for consideration
                             UncertaintyDataItem v = new UncertaintyDataItem();
@@ -991,7 +991,7 @@ namespace HumiCalc
                             // a symmetric component, with its sign set by the direction of the
                             // shift. For example, 10.4 under NegativeRef and 10.0 under
                             // PositiveRef give U = 0.2.
-                            v.U = (humidityValue2 - humidityValuex) / 2.0;  // This is a one-sided delta - so we need to divide by two
+                            v.U = (negativeValue - positiveValue) / 2.0;  // This is a one-sided delta - so we need to divide by two
 
                             u.Add(v);
                         }
@@ -999,18 +999,18 @@ namespace HumiCalc
                         if (m_Solution.Configuration.ApplyEnhancementFactorUncertainty)  // Sat Pressure may change as a function of specified instruments
                         {
                             SaturationVaporPressure.ApplyUncertainty(ty, SaturationVaporPressure.UncertaintyToApply.PositiveEnhance);
-                            HumidityEngine humidityEnginex = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
-                            double humidityValuex = m_Solution.CalculateHumidityValue(label, humidityEnginex, ref humidityObject);
+                            HumidityEngine positiveEngine = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
+                            double positiveValue = m_Solution.CalculateHumidityValue(label, positiveEngine, ref humidityObject);
 
                             SaturationVaporPressure.ApplyUncertainty(ty, SaturationVaporPressure.UncertaintyToApply.NegativeEnhance);
-                            HumidityEngine humidityEngine2 = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
-                            double humidityValue2 = m_Solution.CalculateHumidityValue(label, humidityEngine2, ref humidityObject);
+                            HumidityEngine negativeEngine = m_Solution.CreateHumidityEngine(knownValues[0], knownValues[1], knownValues[2], knownValues[3]);
+                            double negativeValue = m_Solution.CalculateHumidityValue(label, negativeEngine, ref humidityObject);
 
                             // Get the difference, add it on for consideration
                             UncertaintyDataItem v = new UncertaintyDataItem();
                             v.Description = SaturationVaporPressure.EnhancementTypeToString(ty);
                             v.EvaluationType = "Type B";
-                            v.U = (humidityValue2 - humidityValuex) / 2.0;  // This is a one-sided delta - so we need to divide by two
+                            v.U = (negativeValue - positiveValue) / 2.0;  // This is a one-sided delta - so we need to divide by two
 
                             u.Add(v);
                         }

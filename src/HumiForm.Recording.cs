@@ -17,22 +17,22 @@ namespace HumiCalc
 		/// current value.
 		/// </summary>
 		private void CalculateHumidityParametersError() {
-			List<double> knownToValue = new List<double>();
-			List<double> knownToUpperError = new List<double>();
+			List<double> knownValues = new List<double>();
+			List<double> knownErrors = new List<double>();
 			List<string> knowns = new List<string>();
 			for (int i = 0; i < 4; i++) {
 				string name = m_Solution.GetKnownName(i);
 				knowns.Add(name);
-				knownToValue.Add(m_Solution.GetValue(name));
-				knownToUpperError.Add(m_Solution.GetError(name));
+				knownValues.Add(m_Solution.GetValue(name));
+				knownErrors.Add(m_Solution.GetError(name));
 			}
 			// Known fields are skipped, and fields whose current value is NaN keep the error they
 			// already had.
 			foreach (HumiFormItem item in m_DataFieldList) {
 				string name = item.GetLabel();
 				bool known = false;
-				foreach (string knw in knowns) {
-					if (knw == name) {
+				foreach (string knownName in knowns) {
+					if (knownName == name) {
 						known = true;
 						break;
 					}
@@ -42,12 +42,12 @@ namespace HumiCalc
 					double value = m_Solution.GetValue(name);
 					if (!double.IsNaN(value)) {
 						// The four arguments follow the known order from GetKnownName(0..3), so
-						// knownToValue and knownToUpperError must stay in that order.
+						// knownValues and knownErrors must stay in that order.
 						HumidityEngine humidityEngine = m_Solution.CreateHumidityEngine(
-							knownToValue[0] - knownToUpperError[0],
-							knownToValue[1] - knownToUpperError[1],
-							knownToValue[2] - knownToUpperError[2],
-							knownToValue[3] - knownToUpperError[3]
+							knownValues[0] - knownErrors[0],
+							knownValues[1] - knownErrors[1],
+							knownValues[2] - knownErrors[2],
+							knownValues[3] - knownErrors[3]
 							);
 						double testValue = m_Solution.CalculateHumidityValue(name, humidityEngine, ref humidity);
 						string message = "";

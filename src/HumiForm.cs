@@ -33,21 +33,21 @@ namespace HumiCalc
             // SetKnown returns the tooltip text that is applied to comboBox5 below.
             string tooltip = m_Solution.SetKnown(comboBox5.Text);
 
-            bool clearMessages;
+            bool resetKnownUncertainty;
 
             switch (m_Solution.Configuration.Mode)
             {
                 case "Normal":
-                    // In Normal mode, any change of known made by the user clears messages.
+                    // In Normal mode, any change of known made by the user resets the known's uncertainty.
                     // Changes made while loading never do.
-                    clearMessages = !m_Loading && prevKnown != m_Solution.Configuration.Known;
+                    resetKnownUncertainty = !m_Loading && prevKnown != m_Solution.Configuration.Known;
                     break;
                 case"Two Pressure": case"Two Temperature":
-                    clearMessages = !m_Loading && prevKnown != m_Solution.Configuration.Known && ((prevKnown != "Saturation Pressure" && prevKnown != "Saturation Temperature") || (m_Solution.Configuration.Known != "Saturation Pressure" && m_Solution.Configuration.Known != "Saturation Temperature"));
+                    resetKnownUncertainty = !m_Loading && prevKnown != m_Solution.Configuration.Known && ((prevKnown != "Saturation Pressure" && prevKnown != "Saturation Temperature") || (m_Solution.Configuration.Known != "Saturation Pressure" && m_Solution.Configuration.Known != "Saturation Temperature"));
                     break;
                 // Other modes never force the known uncertainty back to its default.
                 default:
-                    clearMessages = false;
+                    resetKnownUncertainty = false;
                     break;
             }
 
@@ -134,7 +134,7 @@ namespace HumiCalc
                     // Restore Default Uncertainty if Suppressed. The forced reset applies to the
                     // known's own slot only; the other slots get a new uncertainty only when
                     // theirs is NaN.
-                    if (double.IsNaN(m_Solution.GetUncertainty(variable).GetCombinedUncertainty(m_Solution.GetKnownTable())) || (clearMessages && variable == m_Solution.Configuration.Known))
+                    if (double.IsNaN(m_Solution.GetUncertainty(variable).GetCombinedUncertainty(m_Solution.GetKnownTable())) || (resetKnownUncertainty && variable == m_Solution.Configuration.Known))
                     {
                         Uncertainty knownUncertainty;
 
@@ -232,9 +232,9 @@ namespace HumiCalc
                             }
                         }
 
-                        Temperature solutionStability = new TemperatureSpan(m_Solution.GetError(variable), fromUnit);
+                        Temperature solutionError = new TemperatureSpan(m_Solution.GetError(variable), fromUnit);
 
-                        m_Solution.SetError(variable, solutionStability.Value(toUnit));
+                        m_Solution.SetError(variable, solutionError.Value(toUnit));
                     }
                 }
 
@@ -263,9 +263,9 @@ namespace HumiCalc
                     }
                 }
 
-                Temperature solutionStabilityTest = new TemperatureSpan(m_Solution.GetError("Test Temperature"), fromUnit);
+                Temperature solutionErrorTest = new TemperatureSpan(m_Solution.GetError("Test Temperature"), fromUnit);
 
-                m_Solution.SetError("Test Temperature", solutionStabilityTest.Value(toUnit));
+                m_Solution.SetError("Test Temperature", solutionErrorTest.Value(toUnit));
 
                 m_DataFieldsUpdateRequested = true;
                 m_KnownFieldsUpdateRequested = true;
@@ -318,9 +318,9 @@ namespace HumiCalc
                             }
                         }
 
-                        Pressure solutionStability = new PressureSpan(m_Solution.GetError(variable), fromUnit);
+                        Pressure solutionError = new PressureSpan(m_Solution.GetError(variable), fromUnit);
 
-                        m_Solution.SetError(variable, solutionStability.Value(toUnit));
+                        m_Solution.SetError(variable, solutionError.Value(toUnit));
                     }
                     
                 }
@@ -349,9 +349,9 @@ namespace HumiCalc
                     }
                 }
 
-                Pressure solutionStabilityTest = new PressureSpan(m_Solution.GetError("Test Pressure"), fromUnit);
+                Pressure solutionErrorTest = new PressureSpan(m_Solution.GetError("Test Pressure"), fromUnit);
 
-                m_Solution.SetError("Test Pressure", solutionStabilityTest.Value(toUnit));
+                m_Solution.SetError("Test Pressure", solutionErrorTest.Value(toUnit));
 
                 m_DataFieldsUpdateRequested = true;
                 m_KnownFieldsUpdateRequested = true;
@@ -407,9 +407,9 @@ namespace HumiCalc
                             }
                         }
 
-                        Pressure solutionStability = new PressureSpan(m_Solution.GetError(variable), fromUnit);
+                        Pressure solutionError = new PressureSpan(m_Solution.GetError(variable), fromUnit);
 
-                        m_Solution.SetError(variable, solutionStability.Value(toUnit));
+                        m_Solution.SetError(variable, solutionError.Value(toUnit));
                     }
                 }
 
@@ -464,9 +464,9 @@ namespace HumiCalc
                             }
                         }
 
-                        Density solutionStability = new Density(m_Solution.GetError(variable), fromUnit);
+                        Density solutionError = new Density(m_Solution.GetError(variable), fromUnit);
 
-                        m_Solution.SetError(variable, solutionStability.Value(toUnit));
+                        m_Solution.SetError(variable, solutionError.Value(toUnit));
                     }
                 }
 
@@ -553,9 +553,9 @@ namespace HumiCalc
                                 }
                             }
 
-                            Enthalpy solutionStability = new Enthalpy(m_Solution.GetError(variable), fromUnit);
+                            Enthalpy solutionError = new Enthalpy(m_Solution.GetError(variable), fromUnit);
 
-                            m_Solution.SetError(variable, solutionStability.Value(toUnit) - referenceShift);
+                            m_Solution.SetError(variable, solutionError.Value(toUnit) - referenceShift);
                         }
                     }
                 }
@@ -899,9 +899,9 @@ namespace HumiCalc
                         
                     this.Refresh();
 
-                    LoadingExportingFilesForm parseForm = new LoadingExportingFilesForm(saveFile.FileName, m_Solution, m_DataFieldList, exporter);
+                    LoadingExportingFilesForm exportForm = new LoadingExportingFilesForm(saveFile.FileName, m_Solution, m_DataFieldList, exporter);
 
-                    parseForm.ShowDialog();
+                    exportForm.ShowDialog();
                 
                     this.Opacity = 1.00;
 
@@ -1149,12 +1149,12 @@ namespace HumiCalc
         /// </summary>
         private void saturatorEfficiencyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RequestInputForm enteredSaturatorEfficiency = new RequestInputForm(RequestInputForm.RequestType.SaturatorEfficiency, m_Solution.Configuration.SaturatorEfficiency);
+            RequestInputForm saturatorEfficiencyInput = new RequestInputForm(RequestInputForm.RequestType.SaturatorEfficiency, m_Solution.Configuration.SaturatorEfficiency);
 
-            enteredSaturatorEfficiency.ShowDialog();
+            saturatorEfficiencyInput.ShowDialog();
 
             // The dialog's entry is stored as returned.
-            m_Solution.Configuration.SaturatorEfficiency = enteredSaturatorEfficiency.GetUserEntry();
+            m_Solution.Configuration.SaturatorEfficiency = saturatorEfficiencyInput.GetUserEntry();
 
             ClearMarks();
 

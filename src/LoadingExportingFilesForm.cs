@@ -174,10 +174,10 @@ namespace HumiCalc
                                 FileStream fs = new FileStream(m_filename, FileMode.Open, FileAccess.Read);
                                 try
                                 {
-                                    XmlSerializer formatter = new XmlSerializer(typeof(Solution));
+                                    XmlSerializer serializer = new XmlSerializer(typeof(Solution));
                                     // Reads through CreateSafeReader so DTDs and external entities
                                     // in the file are not processed.
-                                    m_solution = (Solution)formatter.Deserialize(CreateSafeReader(fs));
+                                    m_solution = (Solution)serializer.Deserialize(CreateSafeReader(fs));
                                 }
                                 catch (Exception ex)
                                 {
@@ -193,8 +193,8 @@ namespace HumiCalc
                                 FileStream fs = new FileStream(m_filename, FileMode.Open, FileAccess.Read);
                                 try
                                 {
-                                    XmlSerializer formatter = new XmlSerializer(typeof(Worksheet));
-                                    m_worksheet = (Worksheet)formatter.Deserialize(CreateSafeReader(fs));
+                                    XmlSerializer serializer = new XmlSerializer(typeof(Worksheet));
+                                    m_worksheet = (Worksheet)serializer.Deserialize(CreateSafeReader(fs));
                                 }
                                 catch (Exception ex)
                                 {

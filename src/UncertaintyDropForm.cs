@@ -251,10 +251,10 @@ namespace HumiCalc
 
             LeftComboBox.Items.Clear();
             RightComboBox.Items.Clear();
-            foreach (string desc in m_knowns.Keys)
+            foreach (string knownName in m_knowns.Keys)
             {
-                LeftComboBox.Items.Add(desc);
-                RightComboBox.Items.Add(desc);
+                LeftComboBox.Items.Add(knownName);
+                RightComboBox.Items.Add(knownName);
             }
 
             LeftComboBox.SelectedIndex = LeftComboBox.FindStringExact(known);
@@ -280,7 +280,7 @@ namespace HumiCalc
             }
         }
 
-        public HumidityEngineLibrary.UncertaintyDataItem getValue()
+        public HumidityEngineLibrary.UncertaintyDataItem GetItem()
         {
             return m_item;
         }

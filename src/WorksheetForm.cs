@@ -229,9 +229,9 @@ namespace HumiCalc
 
                     this.Refresh();
 
-                    LoadingExportingFilesForm parseForm = new LoadingExportingFilesForm(saveFile.FileName, m_worksheet, exporter);
+                    LoadingExportingFilesForm exportForm = new LoadingExportingFilesForm(saveFile.FileName, m_worksheet, exporter);
 
-                    parseForm.ShowDialog();
+                    exportForm.ShowDialog();
 
                     this.Opacity = 1.00;
                 }

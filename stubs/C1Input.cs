@@ -401,7 +401,7 @@ namespace C1.Win.C1Input
     {
         private readonly DropDownButton m_button;
         private DropDownForm m_form;
-        private DropDownControlButtonFlags m_buttons;
+        private DropDownControlButtonFlags m_visibleButtons;
         private bool m_dropped;
         private int m_closedAt;
 
@@ -426,10 +426,10 @@ namespace C1.Win.C1Input
         /// <summary>The buttons shown.</summary>
         public DropDownControlButtonFlags VisibleButtons
         {
-            get => m_buttons;
+            get => m_visibleButtons;
             set
             {
-                m_buttons = value;
+                m_visibleButtons = value;
                 m_button.Visible = (value & DropDownControlButtonFlags.DropDown) != 0;
             }
         }

@@ -409,10 +409,10 @@ public class HumiFormTests : IDisposable
 
         string[][] rows = File.ReadAllLines(file).Select(line => line.Split('\t')).ToArray();
         Assert.Equal(rows[1].Length, rows[2].Length);
-        int confidence = Array.IndexOf(rows[1], "Confidence");
-        Assert.Equal("95.45%", rows[2][confidence]);
-        Assert.Equal("Units:", rows[0][confidence + 2]);
-        Assert.Equal(new[] { "Temperatures", "°C" }, new[] { rows[1][confidence + 2], rows[2][confidence + 2] });
+        int confidenceColumn = Array.IndexOf(rows[1], "Confidence");
+        Assert.Equal("95.45%", rows[2][confidenceColumn]);
+        Assert.Equal("Units:", rows[0][confidenceColumn + 2]);
+        Assert.Equal(new[] { "Temperatures", "°C" }, new[] { rows[1][confidenceColumn + 2], rows[2][confidenceColumn + 2] });
     }
 
     [Fact]
