@@ -108,11 +108,8 @@ namespace HumiCalc
 
             try
             {
-                // Get the user text:
-                string text = e.Text;
-
                 // Convert the text to a double:
-                e.Value = Convert.ToDouble(text);
+                e.Value = Convert.ToDouble(e.Text);
             }
             catch (FormatException exception)
             {

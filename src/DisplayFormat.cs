@@ -58,9 +58,7 @@ namespace HumiCalc
             double value = (double)entry;
 
             // One trailing zero is forced, so 5 with 4 digits shows as "5.0".
-            string format = Format(value, numberOfDigits, 1);
-
-            return format;
+            return Format(value, numberOfDigits, 1);
         }
 
         /// <summary>
@@ -83,8 +81,7 @@ namespace HumiCalc
             int lastPeriod = file.LastIndexOf('.');
             if (lastPeriod < 0)
                 return file;
-            string filenoext = file.Remove(lastPeriod, file.Length - lastPeriod);
-            return filenoext;
+            return file.Remove(lastPeriod, file.Length - lastPeriod);
         }
 
         /// <summary>

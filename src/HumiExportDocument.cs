@@ -70,9 +70,6 @@ namespace HumiCalc
             doc.Body.Children.Add(title);
             doc.Body.Children.Add(new RenderText(System.Environment.NewLine));
 
-            // Style used for all title 
-            Font TitleFont = new Font("Courier New", 10f, FontStyle.Bold);
-
             RenderTable renderTable;
 
                     // Create the table of data
@@ -103,8 +100,7 @@ namespace HumiCalc
                     // above them afterwards, which shifts the data down.
                     int rows = 0;
                     {
-                        List<UncertaintyDataItem> list = allUncertainties.GetList();
-                        foreach (UncertaintyDataItem dataItem in list)
+                        foreach (UncertaintyDataItem dataItem in allUncertainties.GetList())
                         {
                             renderTable.Cells[rows, 0].Text = dataItem.Description;
 
@@ -302,10 +298,6 @@ namespace HumiCalc
             doc.Body.Children.Add(title);
             doc.Body.Children.Add(new RenderText(System.Environment.NewLine));
 
-            // Style used for all title 
-
-            Font TitleFont = new Font("Courier New", 10f, FontStyle.Bold);
-
             RenderTable renderTable;
 
             // Empty names mark unused known slots and get no table.
@@ -337,9 +329,7 @@ namespace HumiCalc
 
                     foreach (Uncertainty u in solution.GetUncertainties(Name))
                     {
-                        List<UncertaintyDataItem> list = u.GetList();
-
-                        foreach (UncertaintyDataItem dataItem in list)
+                        foreach (UncertaintyDataItem dataItem in u.GetList())
                         {
                             renderTable.Cells[rows, 0].Text = dataItem.Description;
 

@@ -235,8 +235,7 @@ namespace HumiCalc
                 else if (m_Solution.WithAsFoundError())
                 {
                     // In as-found mode the typed number is stored as the error of this known.
-                    double e1 = (double)dd.Value;
-                    m_Solution.SetError(label, e1);
+                    m_Solution.SetError(label, (double)dd.Value);
                 }
 
                 // Both tables are refreshed because known and calculated fields both show the
@@ -450,10 +449,9 @@ namespace HumiCalc
 
                 m_CalculationRequested = true;
             }
-            catch (System.Data.ConstraintException ex)
+            catch (System.Data.ConstraintException)
             {
                 m_CalculationRequested = false;
-                string message = ex.Message;
             }
         }
 
@@ -649,7 +647,6 @@ namespace HumiCalc
                         // It does not really matter which control on the Calculated Humidity table is wider as long as it reasonably accommodates both the "Measurement Parameter" and the bigger number in the column  on the left
                         if (m_Solution.WithUncertainty())
                         {
-                            double v = m_Solution.GetValue(label);
                             double df = u.GetEffectiveDegreesOfFreedom(m_Solution.GetKnownTable());
                             double k = StudentT_Table.GetCoverageFactor(m_Solution.Configuration.Confidence, df);
                             item.SetUncertainty(u.GetCombinedExpandedUncertainty(k, m_Solution.GetKnownTable()));

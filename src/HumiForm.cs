@@ -1209,9 +1209,7 @@ namespace HumiCalc
                     }
                     else
                     {
-                        double a = m_Solution.Configuration.A;
-
-                        m_Solution.SetPsychrometerCoefficient(PsychrometerCoefficientMenuComboBox.Text, a);
+                        m_Solution.SetPsychrometerCoefficient(PsychrometerCoefficientMenuComboBox.Text, m_Solution.Configuration.A);
                     }
                     break;
 

@@ -127,7 +127,7 @@ namespace HumiCalc
 				e.Value = Convert.ToDouble(str);
 				// The range 0 < value <= 100 is thrown as a FormatException so the single catch
 				// below reports it the same way as unparsable text.
-				if ((double)e.Value > (double)100.0 || (double)e.Value <= (double)0.0)
+				if ((double)e.Value > 100.0 || (double)e.Value <= 0.0)
 				{
 					throw new FormatException("Percent efficiency must be greater than 0% and less than or equal to 100%");
 				}

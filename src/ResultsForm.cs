@@ -56,9 +56,7 @@ namespace HumiCalc {
         public void SetUncertainty(Uncertainty U, double confidence, string label, Hashtable knowns) {
             this.TitleLabel.Text = "Calculated " + label + " Uncertainty";
 
-            string tooltip = "Open a new worksheet containing these " + label + " Components of Uncertainty."; ;
-
-            toolTip.SetToolTip(this.worksheetButton, tooltip);
+            toolTip.SetToolTip(this.worksheetButton, "Open a new worksheet containing these " + label + " Components of Uncertainty.");
             m_U = U;
             // This renames the passed-in Uncertainty object itself, so the caller sees the new
             // name.

@@ -356,7 +356,7 @@ namespace C1.C1Preview.Export
                     }
                     else if (v is short)
                     {
-                        b.Write((ushort)(short)v);
+                        b.Write((short)v);
                     }
                     else if (v is byte)
                     {
@@ -364,8 +364,7 @@ namespace C1.C1Preview.Export
                     }
                     else
                     {
-                        string s = (string)v;
-                        b.Write(Encoding.Unicode.GetBytes(s));
+                        b.Write(Encoding.Unicode.GetBytes((string)v));
                     }
                 }
                 return m.ToArray();

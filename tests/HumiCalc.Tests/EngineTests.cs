@@ -382,8 +382,7 @@ public class EngineTests
         Assert.Equal(30.5, copy.Configuration.Ma);
         Assert.Equal(7.0e-4, copy.GetPsychrometerCoefficient());
         Assert.Equal(Density.Unit.lbPft3, copy.GetDensityUnit());
-        List<Uncertainty> uncertainties = copy.GetUncertainties("Test Pressure");
-        Assert.Equal("Transducer", uncertainties[1].GetList()[0].Description);
+        Assert.Equal("Transducer", copy.GetUncertainties("Test Pressure")[1].GetList()[0].Description);
         Assert.Equal("Test Pressure", copy.GetUncertainties("Saturation Pressure")[1].GetList()[0].Left);
         UncertaintyDataItem item = copy.GetUncertainties("Saturation Pressure")[0].GetList()[0];
         Assert.Equal(UncertaintyDataItem.Distribution.UShaped, item.DistributionType);
