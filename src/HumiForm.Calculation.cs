@@ -607,7 +607,7 @@ namespace HumiCalc
                     double e = m_Solution.GetError(label);
 
                     // It does not really matter which control on the Known table is wider as long as it reasonably accommodates both the Known Name and the bigger number in the column half width on the left
-                    if (itemList == m_KnownFieldList)  // calculated values (sizer3)  
+                    if (itemList == m_KnownFieldList)  // known values (sizer3)  
                     {            
                         if (m_Solution.WithUncertainty())
                         {

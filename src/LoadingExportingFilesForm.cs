@@ -12,7 +12,7 @@ using System.IO;
 namespace HumiCalc
 {
     /// <summary>
-    /// Summary description for LoadingSolutionForm.
+    /// Summary description for LoadingExportingFilesForm.
     /// </summary>
     public class LoadingExportingFilesForm : Form
     {

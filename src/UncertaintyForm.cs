@@ -32,7 +32,7 @@ namespace HumiCalc
         /// Shows the own and shared components of the known named label. The shared ones can be
         /// edited only when the engine shares components for this known.
         /// </summary>
-        /// <param name="u">The known's uncertainties: [own, shared] (a missing one is added).</param>
+        /// <param name="u">The known's uncertainties: [own, shared].</param>
         /// <param name="label">The name of the known.</param>
         /// <param name="knowns">Known name to value, for percent of reading components.</param>
         public void SetUncertainty(List<Uncertainty> u, string label, Hashtable knowns)

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace HumiCalc
 {
 	/// <summary>
-	/// Summary description for Warning.
+	/// Summary description for UserWarningForm.
 	/// </summary>
 	public class UserWarningForm : System.Windows.Forms.Form
 	{
