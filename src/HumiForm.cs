@@ -735,23 +735,28 @@ namespace HumiCalc
 
                                 this.Refresh();
 
-                                // The loaded path becomes the default target and folder for the
-                                // next save and export.
-                                m_openedFile = openFile.FileName;
-
-                                LoadingExportingFilesForm lefForm = new LoadingExportingFilesForm(m_openedFile, LoadingExportingFilesForm.FileType.Solution);
+                                LoadingExportingFilesForm lefForm = new LoadingExportingFilesForm(openFile.FileName, LoadingExportingFilesForm.FileType.Solution);
 
                                 lefForm.ShowDialog();
 
-                                m_Solution = lefForm.GetSolution();
+                                // A file that could not be read leaves the current solution and
+                                // its file in place.
+                                if (lefForm.GetSolution() != null)
+                                {
+                                    // The loaded path becomes the default target and folder for the
+                                    // next save and export.
+                                    m_openedFile = openFile.FileName;
 
-                                m_changesPending = false;
-                                m_DontShowEnhancementWarning = false;
-                                m_DontShowCarrierGasWarning = false;
-                                m_DontShowWaterWarning = false;
-                                m_DontShowExtrapolationWarning = false;
+                                    m_Solution = lefForm.GetSolution();
 
-                                LoadKnownData();
+                                    m_changesPending = false;
+                                    m_DontShowEnhancementWarning = false;
+                                    m_DontShowCarrierGasWarning = false;
+                                    m_DontShowWaterWarning = false;
+                                    m_DontShowExtrapolationWarning = false;
+
+                                    LoadKnownData();
+                                }
 
                                 this.Opacity = 1.00;
                             }
@@ -767,9 +772,13 @@ namespace HumiCalc
 
                             lefForm.ShowDialog();
 
-                            WorksheetForm worksheetForm = new WorksheetForm(lefForm.GetWorksheet(), openFile.FileName);
+                            // A worksheet file that could not be read opens no window.
+                            if (lefForm.GetWorksheet() != null)
+                            {
+                                WorksheetForm worksheetForm = new WorksheetForm(lefForm.GetWorksheet(), openFile.FileName);
 
-                            worksheetForm.Show();
+                                worksheetForm.Show();
+                            }
 
                             this.Opacity = 1.00;
                             break;

@@ -115,7 +115,7 @@ namespace HumiCalc
         }
 
         /// <summary>
-        /// Returns a solution.
+        /// Returns the loaded solution, or null when its file could not be read.
         /// </summary>
         public Solution GetSolution()
         {
@@ -123,7 +123,7 @@ namespace HumiCalc
         }
 
         /// <summary>
-        /// Returns a worksheet.
+        /// Returns the loaded worksheet, or null when its file could not be read.
         /// </summary>
         public Worksheet GetWorksheet()
         {
@@ -182,6 +182,7 @@ namespace HumiCalc
                                 catch (Exception ex)
                                 {
                                     MessageBox.Show(ex.Message, "Error Reading Solution File", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    m_solution = null;
                                 }
                                 fs.Close();
                             }
@@ -195,17 +196,17 @@ namespace HumiCalc
                                 {
                                     XmlSerializer serializer = new XmlSerializer(typeof(Worksheet));
                                     m_worksheet = (Worksheet)serializer.Deserialize(CreateSafeReader(fs));
+
+                                    // Runs only on a parsed worksheet; null Notes would throw here
+                                    // and be reported as a read error.
+                                    m_worksheet.Notes = m_worksheet.Notes.Replace("\n", "\r\n");
                                 }
                                 catch (Exception ex)
                                 {
                                     MessageBox.Show(ex.Message, "Error Reading Worksheet File", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    m_worksheet = null;
                                 }
                                 fs.Close();
-
-                                // Runs even after a failed parse, on the default or partial
-                                // worksheet; null Notes would throw here and be reported by the
-                                // outer catch.
-                                m_worksheet.Notes = m_worksheet.Notes.Replace("\n", "\r\n");
                             }
                             break;
                     }
