@@ -906,15 +906,15 @@ namespace HumiCalc
                             // Append as a typeB random component
                             foreach (UncertaintyDataItem data in uList)
                             {
-                                UncertaintyDataItem datax = new UncertaintyDataItem();
-                                datax.Description = data.Description;
-                                datax.EvaluationType = data.EvaluationType; // Note that the degree of correctness (TypeA or TypeB) is determined by the original definition
+                                UncertaintyDataItem propagated = new UncertaintyDataItem();
+                                propagated.Description = data.Description;
+                                propagated.EvaluationType = data.EvaluationType; // Note that the degree of correctness (TypeA or TypeB) is determined by the original definition
 
                                 // One note here is that the effective DOF's need to be calculated in terms of the Temperature or Pressure (not the Td, Tw, RH, Dp).
-                                datax.U = calculatedHumidityDerivative * Uncertainty.StandardUncertainty(data, m_Solution.GetKnownTable());
-                                datax.DOF = data.DOF;
+                                propagated.U = calculatedHumidityDerivative * Uncertainty.StandardUncertainty(data, m_Solution.GetKnownTable());
+                                propagated.DOF = data.DOF;
 
-                                u.Add(datax);
+                                u.Add(propagated);
                             }
                             // Components are still added when the derivative is NaN. The message
                             // lets the results dropdown report the failure.
@@ -933,17 +933,17 @@ namespace HumiCalc
                             double calculatedHumidityDerivative = m_Solution.CalculateCombinedHumidityDerivative(knownValues, combinedSharedUncertainty, j, label);
 
                             // Append as a typeB random component
-                            foreach (UncertaintyDataItem datax in uList)
+                            foreach (UncertaintyDataItem data in uList)
                             {
-                                UncertaintyDataItem newDatax = new UncertaintyDataItem();
-                                newDatax.Description = datax.Description;
-                                newDatax.EvaluationType = datax.EvaluationType; // Note that the degree of correctness (TypeA or TypeB) is determined by the original definition
+                                UncertaintyDataItem propagated = new UncertaintyDataItem();
+                                propagated.Description = data.Description;
+                                propagated.EvaluationType = data.EvaluationType; // Note that the degree of correctness (TypeA or TypeB) is determined by the original definition
 
                                 // One note here is that the effective DOF's need to be calculated in terms of the Temperature or Pressure (not the Td, Tw, RH, Dp).
-                                newDatax.U = calculatedHumidityDerivative * Uncertainty.StandardUncertainty(datax, m_Solution.GetKnownTable());
-                                newDatax.DOF = datax.DOF;
+                                propagated.U = calculatedHumidityDerivative * Uncertainty.StandardUncertainty(data, m_Solution.GetKnownTable());
+                                propagated.DOF = data.DOF;
 
-                                u.Add(newDatax);
+                                u.Add(propagated);
                             }
                             if (double.IsNaN(calculatedHumidityDerivative))
                                 m_Solution.SetMessage(label, "Unable to calculate uncertainty. Partial derivative calculation failed to converge.");
