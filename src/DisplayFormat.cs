@@ -55,10 +55,8 @@ namespace HumiCalc
         /// </summary>
         public static string FormatValue(object entry, int numberOfDigits)
         {
-            double value = (double)entry;
-
             // One trailing zero is forced, so 5 with 4 digits shows as "5.0".
-            return Format(value, numberOfDigits, 1);
+            return Format((double)entry, numberOfDigits, 1);
         }
 
         /// <summary>

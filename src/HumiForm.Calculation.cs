@@ -264,8 +264,7 @@ namespace HumiCalc
                 else
                     uf = new UncertaintyForm();
 
-                List<Uncertainty> u = m_Solution.GetUncertainties(label);
-                uf.SetUncertainty(u, label, m_Solution.GetKnownTable());
+                uf.SetUncertainty(m_Solution.GetUncertainties(label), label, m_Solution.GetKnownTable());
 
                 dd.DropDownForm = uf;
             }
@@ -278,9 +277,7 @@ namespace HumiCalc
                 else
                     eForm = new AsFoundForm();
 
-                double UUT = m_Solution.GetValue(label);
-                double error = m_Solution.GetError(label);
-                eForm.SetError(UUT, error, true, label);
+                eForm.SetError(m_Solution.GetValue(label), m_Solution.GetError(label), true, label);
 
                 dd.DropDownForm = eForm;
             }
@@ -295,8 +292,7 @@ namespace HumiCalc
                 UncertaintyForm dForm = (sender as C1.Win.C1Input.C1DropDownControl).DropDownForm as UncertaintyForm;
                 if (dForm != null)
                 {
-                    List<Uncertainty> u = dForm.GetUncertainties();
-                    m_Solution.SetUncertainties(label, u);
+                    m_Solution.SetUncertainties(label, dForm.GetUncertainties());
                 }
             }
             else if (m_Solution.WithAsFoundError())
@@ -342,8 +338,7 @@ namespace HumiCalc
                         else
                             resultsForm = new ResultsForm();
 
-                        Uncertainty u = m_Solution.GetUncertainty(label);
-                        resultsForm.SetUncertainty(u, m_Solution.Configuration.Confidence, label, m_Solution.GetKnownTable());
+                        resultsForm.SetUncertainty(m_Solution.GetUncertainty(label), m_Solution.Configuration.Confidence, label, m_Solution.GetKnownTable());
 
                         dd.DropDownForm = resultsForm;
                     }

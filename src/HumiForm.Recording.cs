@@ -112,7 +112,7 @@ namespace HumiCalc
 							new System.IO.FileStream(
 							CaptureFile, 
 							System.IO.FileMode.Append, 
-							System.IO.FileAccess.Write)); ;
+							System.IO.FileAccess.Write));
 						// Each line is flushed as it is written, so the file is current without
 						// closing the stream.
 						m_captureDoc.AutoFlush = true;
@@ -331,7 +331,6 @@ namespace HumiCalc
 				if (message == "") {
 					// Uncertainty takes precedence over as-found error when both are enabled.
 					if (m_Solution.WithUncertainty()) {
-						m_Solution.GetMessage(label);
 						Uncertainty u = m_Solution.GetUncertainty(label);
 						double df = u.GetEffectiveDegreesOfFreedom(m_Solution.GetKnownTable());
 						// Coverage factor from Student's t for the configured confidence and the

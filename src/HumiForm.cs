@@ -209,11 +209,7 @@ namespace HumiCalc
 
                         m_Solution.SetValue(variable, solutionValue.Value(toUnit));
 
-                        List<Uncertainty> solutionUncertainties = m_Solution.GetUncertainties(variable);
-
-                        List<UncertaintyDataItem> dataList = solutionUncertainties[0].GetList();
-
-                        foreach (UncertaintyDataItem dataItem in dataList)
+                        foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainties(variable)[0].GetList())
                         {
                             // An item with a NaN FullScale carries an absolute U, which is
                             // converted. Otherwise only FullScale is converted and U is left
@@ -245,9 +241,7 @@ namespace HumiCalc
 
                 m_Solution.SetValue("Test Temperature", solutionTestValue.Value(toUnit));
 
-                List<UncertaintyDataItem> dataItemList = m_Solution.GetUncertainty("Test Temperature").GetList();
-
-                foreach (UncertaintyDataItem dataItem in dataItemList)
+                foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainty("Test Temperature").GetList())
                 {
                     if (Double.IsNaN(dataItem.FullScale))
                     {
@@ -298,11 +292,7 @@ namespace HumiCalc
 
                         m_Solution.SetValue(variable, solutionValue.Value(toUnit));
 
-                        List<Uncertainty> solutionUncertainties = m_Solution.GetUncertainties(variable);
-
-                        List<UncertaintyDataItem> dataList = solutionUncertainties[0].GetList();
-
-                        foreach (UncertaintyDataItem dataItem in dataList)
+                        foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainties(variable)[0].GetList())
                         {
                             if (Double.IsNaN(dataItem.FullScale))
                             {
@@ -331,9 +321,7 @@ namespace HumiCalc
 
                 m_Solution.SetValue("Test Pressure", solutionTestValue.Value(toUnit));
 
-                List<UncertaintyDataItem> dataItemList = m_Solution.GetUncertainty("Test Pressure").GetList();
-
-                foreach (UncertaintyDataItem dataItem in dataItemList)
+                foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainty("Test Pressure").GetList())
                 {
                     if (Double.IsNaN(dataItem.FullScale))
                     {
@@ -387,11 +375,7 @@ namespace HumiCalc
 
                         m_Solution.SetValue(variable, solutionValue.Value(toUnit));
 
-                        List<Uncertainty> solutionUncertainties = m_Solution.GetUncertainties(variable);
-
-                        List<UncertaintyDataItem> dataList = solutionUncertainties[0].GetList();
-
-                        foreach (UncertaintyDataItem dataItem in dataList)
+                        foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainties(variable)[0].GetList())
                         {
                             if (Double.IsNaN(dataItem.FullScale))
                             {
@@ -444,11 +428,7 @@ namespace HumiCalc
 
                         m_Solution.SetValue(variable, solutionValue.Value(toUnit));
 
-                        List<Uncertainty> solutionUncertainties = m_Solution.GetUncertainties(variable);
-
-                        List<UncertaintyDataItem> dataList = solutionUncertainties[0].GetList();
-
-                        foreach (UncertaintyDataItem dataItem in dataList)
+                        foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainties(variable)[0].GetList())
                         {
                             if (Double.IsNaN(dataItem.FullScale))
                             {
@@ -533,11 +513,7 @@ namespace HumiCalc
                         }
                         else
                         {
-                            List<Uncertainty> solutionUncertainties = m_Solution.GetUncertainties(variable);
-
-                            List<UncertaintyDataItem> dataList = solutionUncertainties[0].GetList();
-
-                            foreach (UncertaintyDataItem dataItem in dataList)
+                            foreach (UncertaintyDataItem dataItem in m_Solution.GetUncertainties(variable)[0].GetList())
                             {
                                 if (Double.IsNaN(dataItem.FullScale))
                                 {
@@ -1196,9 +1172,7 @@ namespace HumiCalc
                     // Afterwards the user is asked for a value, starting from the current one.
                     if (m_Loaded)
                     {
-                        double oldA = m_Solution.GetPsychrometerCoefficient();
-
-                        RequestInputForm psychrometerCoefficientInput = new RequestInputForm(RequestInputForm.RequestType.PsychrometerCoefficient, oldA);
+                        RequestInputForm psychrometerCoefficientInput = new RequestInputForm(RequestInputForm.RequestType.PsychrometerCoefficient, m_Solution.GetPsychrometerCoefficient());
 
                         psychrometerCoefficientInput.ShowDialog();
 

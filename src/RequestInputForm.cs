@@ -121,10 +121,8 @@ namespace HumiCalc
 		{
 			try
 			{
-				string str = e.Text;
 				// The Formatting handler appends "%", so it is stripped before conversion.
-				str = str.Replace("%", "");
-				e.Value = Convert.ToDouble(str);
+				e.Value = Convert.ToDouble(e.Text.Replace("%", ""));
 				// The range 0 < value <= 100 is thrown as a FormatException so the single catch
 				// below reports it the same way as unparsable text.
 				if ((double)e.Value > 100.0 || (double)e.Value <= 0.0)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using C1.Win.C1Input;
 using C1.Win.C1FlexGrid;
@@ -72,8 +71,7 @@ namespace HumiCalc {
             this.c1FlexGrid1.Cols[3].Format = "#################0.0#######";
 
             // add uncertainty data to the grid
-            List<UncertaintyDataItem> dataList = m_U.GetList();
-            foreach (UncertaintyDataItem item in dataList) {
+            foreach (UncertaintyDataItem item in m_U.GetList()) {
 
                Row row = c1FlexGrid1.Rows.Add();
                // populate columns and do formatting
@@ -170,9 +168,7 @@ namespace HumiCalc {
         }
 
         private void CombinedNumericEdit_Formatting(object sender, FormatEventArgs e) {
-            int significantDigits = 12;
-            int decimalPlaces = 3;
-            e.Text = DisplayFormat.FormatUncertainty( e.Value, significantDigits, decimalPlaces);
+            e.Text = DisplayFormat.FormatUncertainty( e.Value, 12, 3);
         }
 
         private void DOFNumericEdit_Formatting(object sender, FormatEventArgs e) {

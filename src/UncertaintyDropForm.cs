@@ -343,9 +343,7 @@ namespace HumiCalc
         {
             try
             {
-                string s = e.Text;
-                s = s.Replace("±", " ");
-                e.Value = Convert.ToDouble(s);
+                e.Value = Convert.ToDouble(e.Text.Replace("±", " "));
             }
             catch (FormatException ex)
             {
