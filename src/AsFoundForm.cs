@@ -104,8 +104,6 @@ namespace HumiCalc
         /// </summary>
         private void NumericEdit_Parsing(object sender, ParseEventArgs e)
         {
-            // First, we'll get the text the user typed in.
-
             try
             {
                 // Convert the text to a double:

@@ -174,7 +174,7 @@ namespace HumiCalc
                         renderTable.Cells[1, 4].Text = "Degrees of Freedom";
                         renderTable.Cells[1, 5].Text = "Evaluation";
 
-                        // Calculate the combined uncertinties
+                        // Calculate the combined uncertainties
                         int  cumRows = renderTable.Rows.Count;
 
                         // Rows.Count now includes the three inserted headers. Summary rows start
@@ -421,7 +421,7 @@ namespace HumiCalc
                     renderTable.Cells[2, 4].Text = "Degrees of Freedom";
                     renderTable.Cells[2, 5].Text = "Evaluation";
 
-                    // Calculate the combined uncertinties
+                    // Calculate the combined uncertainties
                     int cumRows = renderTable.Rows.Count;
 
                     // As in the worksheet, the row at cumRows is left empty as a spacer before the
@@ -593,7 +593,7 @@ namespace HumiCalc
                         renderTable.Cells[2, 2].Text = "Degrees of Freedom";
                         renderTable.Cells[2, 3].Text = "Evaluation";
 
-                        // Calculate the combined uncertinties
+                        // Calculate the combined uncertainties
                         int cumRows = renderTable.Rows.Count;
 
                         // Effective degrees of freedom are needed first, because the coverage

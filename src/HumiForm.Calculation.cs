@@ -288,7 +288,7 @@ namespace HumiCalc
             string label = (sender as C1.Win.C1Input.C1DropDownControl).Label.Text; 
             if (m_Solution.WithUncertainty())
             {             
-                // Get the data from the popup form and store the data in the Configuation's UncertaintyTable
+                // Get the data from the popup form and store the data in the solution's uncertainties
                 UncertaintyForm dForm = (sender as C1.Win.C1Input.C1DropDownControl).DropDownForm as UncertaintyForm;
                 if (dForm != null)
                 {
@@ -833,7 +833,7 @@ namespace HumiCalc
             // 5.  Calculate the uncertainty effect of psv, eef, and sg (if asked by the user)
             // 
             // 6.  Create a new uncertainty and add uDataItems corresponding to each component.
-            //         a.  Expand the calculatedHumidityDerivative (for random componentes), 
+            //         a.  Expand the calculatedHumidityDerivative (for random components), 
             //         b.  set its U to just the random component
             //         c.  Convert it to a typeB uDescriptionItem using the combined Sat Uncertainty as the denominator.
             //         d.  add the results to the new Uncertainty 

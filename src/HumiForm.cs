@@ -1040,7 +1040,7 @@ namespace HumiCalc
         }
 
         /// <summary>
-        /// This function toggles the enable state of the Uncertainty menu depending on whether uncertainty has been seelcted for the calculation mode.
+        /// This function toggles the enable state of the Uncertainty menu depending on whether uncertainty has been selected for the calculation mode.
         /// </summary>
         private bool UncertaintyToolStripMenuEnabled
         {

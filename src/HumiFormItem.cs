@@ -332,7 +332,7 @@ namespace HumiCalc
             //Set Boolean.
             m_valueFieldValid = false;
 
-            //It not possible to have a valid uncertainty field when the value field is invalid.
+            //It is not possible to have a valid uncertainty field when the value field is invalid.
             //Invalidate uncertainty field.
             SetUncertaintyInvalid();
         }

@@ -105,7 +105,7 @@ namespace HumiCalc
 
 		private void button2_Click( object sender, System.EventArgs e )
 		{
-			// Update variable with requested modification
+			// Discard the requested modification
 			m_value = Double.NaN;
 			m_accept = false;
 			this.Close();

@@ -338,7 +338,7 @@ namespace HumiCalc
             e.Text = DisplayFormat.FormatUncertainty(e.Value, 17, 0);
         }
 
-        // Trys to convert input into a number
+        // Tries to convert input into a number
         private void UncertaintyNumericEdit_Parsing(object sender, C1.Win.C1Input.ParseEventArgs e)
         {
             try
